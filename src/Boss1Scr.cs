@@ -1,0 +1,70 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Boss 1 body: it slides toward the player's x position and switches the three lasers on and off
+/// in cycles.
+/// </summary>
+[Serializable]
+public class Boss1Scr : MonoBehaviour
+{
+    private Transform t;
+    private ParticleSystem l1ps;
+    private ParticleSystem l2ps;
+    private ParticleSystem l3ps;
+    private Collider l1c;
+    private Collider l2c;
+    private Collider l3c;
+    private Transform gg;
+
+    public virtual void  Start()
+    {
+        t = this.transform;
+        l1ps = (ParticleSystem)GameObject.Find("llaser").GetComponent(typeof(ParticleSystem));
+        l2ps = (ParticleSystem)GameObject.Find("mlaser").GetComponent(typeof(ParticleSystem));
+        l3ps = (ParticleSystem)GameObject.Find("rlaser").GetComponent(typeof(ParticleSystem));
+        l1c = (Collider)GameObject.Find("llaser").GetComponent(typeof(Collider));
+        l2c = (Collider)GameObject.Find("mlaser").GetComponent(typeof(Collider));
+        l3c = (Collider)GameObject.Find("rlaser").GetComponent(typeof(Collider));
+        // Laser colliders start off, so the lasers do no damage until the first LaserOn.
+        l1c.enabled = false;
+        l2c.enabled = false;
+        l3c.enabled = false;
+        gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+        // Integer Random.Range(5, 6) always returns 5, so each phase lasts exactly 5 seconds.
+        Invoke("LaserOn", UnityEngine.Random.Range(5, 6));
+    }
+
+    public virtual void  Update()
+    {
+        // Lerp with factor deltaTime*0.4 eases the boss toward the player's x; y and z stay fixed.
+        float newX = Mathf.Lerp(t.position.x, gg.position.x, Time.deltaTime * 0.4f);
+        Vector3 and;
+        t.position = and = new Vector3(newX, t.position.y, t.position.z);
+    }
+
+    public virtual void  LaserOn()
+    {
+        // Each laser is checked because a destroyed wing also destroys its laser.
+        if ((bool)l1ps) l1ps.Play();
+        if ((bool)l2ps) l2ps.Play();
+        if ((bool)l3ps) l3ps.Play();
+        if ((bool)l1c) l1c.enabled = true;
+        if ((bool)l2c) l2c.enabled = true;
+        if ((bool)l3c) l3c.enabled = true;
+        // LaserOn and LaserOff schedule each other, so the cycle runs until this object is
+        // destroyed.
+        Invoke("LaserOff", UnityEngine.Random.Range(5, 6));
+    }
+
+    public virtual void  LaserOff()
+    {
+        if ((bool)l1ps) l1ps.Stop();
+        if ((bool)l2ps) l2ps.Stop();
+        if ((bool)l3ps) l3ps.Stop();
+        if ((bool)l1c) l1c.enabled = false;
+        if ((bool)l2c) l2c.enabled = false;
+        if ((bool)l3c) l3c.enabled = false;
+        Invoke("LaserOn", UnityEngine.Random.Range(5, 6));
+    }
+}

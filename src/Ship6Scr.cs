@@ -1,0 +1,116 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Ship6Scr : MonoBehaviour
+{
+	private Transform t;
+	private float dir;
+	private int hp;
+	public Transform boom;
+	public Transform bullet;
+
+	public Ship6Scr()
+	{
+		// Four bullet hits, or one laser or plasma hit, destroy it.
+		hp = 3;
+	}
+	public virtual void Start()
+	{
+		t = (Transform)gameObject.transform;
+		if (UnityEngine.Random.Range(1, 100) > 50)
+		{
+			dir = 1;
+		}
+		else
+		{
+			dir = -1;
+		}
+		InvokeRepeating("Shot", 3, 3);
+	}
+	public virtual void Update()
+	{
+		// Circles the world origin rather than the player, so its path stays put even when the
+		// player moves.
+		t.LookAt(Vector3.zero);
+		t.RotateAround(Vector3.zero, Vector3.up, 55 * Time.deltaTime * dir);
+		// Pulled in at 10 units per second until within 55 units of the origin; it never despawns
+		// by leaving the screen.
+		if (Vector3.Distance(t.position, Vector3.zero) > 55)
+		{
+			t.position = t.position + (Vector3.zero - t.position).normalized * Time.deltaTime * 10;
+		}
+	}
+	public virtual void OnCollisionEnter(Collision col)
+	{
+		if (col.gameObject.tag == "mybullet")
+		{
+			hp--;
+			if (hp < 0)
+			{
+				Instantiate(boom, t.position, Quaternion.identity);
+				Ship1MyScr player = null;
+				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				player.credits = player.credits + 4000;
+				Destroy(gameObject);
+			}
+		}
+		if (col.gameObject.tag == "laser")
+		{
+			hp = System.Convert.ToInt32(hp - 3);
+			if (hp < 0)
+			{
+				Instantiate(boom, t.position, Quaternion.identity);
+				Ship1MyScr player = null;
+				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				player.credits = player.credits + 4000;
+				Destroy(gameObject);
+			}
+		}
+		if (col.gameObject.tag == "I")
+		{
+			Instantiate(boom, t.position, Quaternion.identity);
+			Ship1MyScr player = null;
+			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+			player.credits = player.credits + 4000;
+			Destroy(gameObject);
+		}
+	}
+	public virtual void OnTriggerEnter(Collider col)
+	{
+		if (col.gameObject.tag == "plasmawave")
+		{
+			hp = System.Convert.ToInt32(hp - 5);
+			if (hp < 0)
+			{
+				Instantiate(boom, t.position, Quaternion.identity);
+				Ship1MyScr player = null;
+				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				player.credits = player.credits + 4000;
+				Destroy(gameObject);
+			}
+		}
+	}
+	/// <summary>
+	/// Each 3-second volley is a burst of three bullets at 0.2, 0.4 and 0.6 seconds; each shot uses
+	/// the position and aim at the moment it fires.
+	/// </summary>
+	public virtual void Shot()
+	{
+		Invoke("Shot2", 0.2f);
+		Invoke("Shot3", 0.4f);
+		Invoke("Shot4", 0.6f);
+	}
+	public virtual void Shot2()
+	{
+		Instantiate(bullet, t.position, t.rotation);
+	}
+	public virtual void Shot3()
+	{
+		Instantiate(bullet, t.position, t.rotation);
+	}
+	public virtual void Shot4()
+	{
+		Instantiate(bullet, t.position, t.rotation);
+	}
+}
