@@ -17,7 +17,8 @@ public class Session
 		Engine.Report = output.WriteLine;
 		Engine.SceneBuilder = Scenes.Build;
 		Engine.PrefsPath = prefsPath;
-		Engine.LoadLevel(scene);
+		Engine.Boot(scene);
+		Engine.Frame();
 	}
 
 	public static void Main(string[] args)

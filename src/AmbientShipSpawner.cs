@@ -65,8 +65,9 @@ public class AmbientShipSpawner : MonoBehaviour {
 	}
 	public virtual void  CreateShip6 (){
 		if (!sc) return;
-		// The integer Random.Range excludes its upper bound, so the result is 0, 1 or 2.
-		where6ship=Random.Range(0,3);
+		// The integer Random.Range excludes its upper bound, so the result is 0, 1, 2 or 3: one
+		// edge each.
+		where6ship=Random.Range(0,4);
 		if (where6ship==0){
 			Instantiate(ShipPrefab6,new Vector3(0,0,ustop+5),Quaternion.Euler(0,0,0));
 		Invoke("CreateShip6", Random.Range(10,30));}

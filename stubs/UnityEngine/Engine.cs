@@ -39,6 +39,18 @@ namespace UnityEngine
 			return go.transform;
 		}
 
+		/// <summary>The host's start: a clean engine (kept objects, timers and requests dropped) on scene n.</summary>
+		public static void Boot(int n)
+		{
+			foreach (GameObject g in live.ToList()) g.kept = false;
+			calls.Clear();
+			toDestroy.Clear();
+			quit = false;
+			Time.timeScale = 1;
+			Screen.SetResolution(1024, 768, true);
+			LoadLevel(n);
+		}
+
 		/// <summary>Every object not kept by DontDestroyOnLoad goes, then the builder for scene n runs.</summary>
 		public static void LoadLevel(int n)
 		{

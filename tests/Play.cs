@@ -1,0 +1,50 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A host session on a scene, with a save made of "KEY=value" ints, driven by typed commands.</summary>
+public class Play
+{
+	public readonly StringWriter Out = new StringWriter();
+	readonly Session session;
+
+	public Play(int scene = 0, params string[] save)
+	{
+		string path = Path.GetTempFileName();
+		File.WriteAllLines(path, save.Select(kv => kv.Replace("=", "=int:")));
+		session = new Session(Out, path, 1, scene);
+	}
+
+	/// <summary>Runs the commands; returns what they printed.</summary>
+	public string Run(params string[] lines)
+	{
+		int start = Out.GetStringBuilder().Length;
+		foreach (string line in lines) session.Run(line);
+		return Out.ToString().Substring(start);
+	}
+
+	/// <summary>Runs frames until the condition holds or the seconds run out.</summary>
+	public bool Until(Func<bool> done, float seconds)
+	{
+		for (int i = 0; i < seconds * 60; i++) { if (done()) return true; Engine.Frame(); }
+		return done();
+	}
+
+	public static GameObject Obj(string name) => GameObject.Find(name);
+	public static T Script<T>(string name) where T : class => Obj(name).GetComponent<T>();
+	public static int Count(string name) => Engine.Objects.Count(g => g.name == name);
+	public static bool Drawn(string text) => GUI.lastFrame.Any(d => d.text == text);
+	public static int Pref(string key) => PlayerPrefs.GetInt(key);
+	public static Vector3 Pos(string name) => Obj(name).transform.position;
+	public static object Get(object o, string field) => o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+	public static Ship1MyScr Ship => Script<Ship1MyScr>("Ship1My");
+	/// <summary>Takes the player's ship out of harm's way, for runs that outlast its hp.</summary>
+	public static void Untouchable() => Obj("Ship1My").GetComponent<Collider>().enabled = false;
+	/// <summary>A clone of the prefab held in a script's field, placed at a point.</summary>
+	public static GameObject Spawn(object script, string field, Vector3 at) => ((Transform)UnityEngine.Object.Instantiate((Transform)Get(script, field), at, Quaternion.identity)).gameObject;
+}
