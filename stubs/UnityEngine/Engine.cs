@@ -73,6 +73,7 @@ namespace UnityEngine
 			RunCalls();
 			Contacts();
 			GUI.frame = new List<GUI.Drawn>();
+			GUI.clickUsed = false;
 			foreach (MonoBehaviour b in Behaviours()) Send(b, "OnGUI", null);
 			GUI.lastFrame = GUI.frame;
 			foreach (Object o in toDestroy.ToList()) Kill(o);

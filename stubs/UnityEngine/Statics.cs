@@ -40,11 +40,14 @@ namespace UnityEngine
 		static void Add(string kind, Rect r, string text) => frame.Add(new Drawn { kind = kind, rect = r, text = text });
 		public static void Label(Rect position, string text, GUIStyle style) => Add("label", position, text);
 		public static void Label(Rect position, Texture image) => Add("texture", position, image ? image.name : "");
+		internal static bool clickUsed;
+		/// <summary>True when this frame's left click lies in the rect; as in Unity, the first button to take a click uses it up.</summary>
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Add("button", position, text);
 			Vector3 m = Input.mousePosition;
-			return Input.mouseDown[0] && position.Contains(new Vector3(m.x, Screen.height - m.y, 0));
+			if (clickUsed || !Input.mouseDown[0] || !position.Contains(new Vector3(m.x, Screen.height - m.y, 0))) return false;
+			return clickUsed = true;
 		}
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) => Add("texture", position, image ? image.name : "");
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) => DrawTexture(position, image, scaleMode);
