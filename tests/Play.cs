@@ -28,12 +28,25 @@ public class Play
 		return Out.ToString().Substring(start);
 	}
 
+	/// <summary>What OnGUI drew and which objects lived, over the frames Until ran.</summary>
+	public readonly System.Collections.Generic.HashSet<string> Seen = new System.Collections.Generic.HashSet<string>();
+	public float Seconds;
+
 	/// <summary>Runs frames until the condition holds or the seconds run out.</summary>
 	public bool Until(Func<bool> done, float seconds)
 	{
-		for (int i = 0; i < seconds * 60; i++) { if (done()) return true; Engine.Frame(); }
+		for (int i = 0; i < seconds * 60; i++)
+		{
+			if (done()) return true;
+			Engine.Frame();
+			Seconds += Engine.Step;
+			foreach (GUI.Drawn d in GUI.lastFrame) Seen.Add(d.text);
+			foreach (GameObject g in Engine.Objects) Seen.Add(g.name);
+		}
 		return done();
 	}
+
+	public bool UntilHangar(float seconds) => Until(() => Engine.loadedLevel == 2, seconds);
 
 	public static GameObject Obj(string name) => GameObject.Find(name);
 	public static T Script<T>(string name) where T : class => Obj(name).GetComponent<T>();

@@ -1,0 +1,79 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class LevelTests
+{
+	/// <summary>Starts a level with a ship that nothing can hit.</summary>
+	static Play Level(int scene, params string[] save)
+	{
+		var play = new Play(scene, save);
+		Untouchable();
+		return play;
+	}
+
+	[Fact]
+	public void LevelOneShowsCaptionsAWaveEarthCaptionsThenSaves()
+	{
+		var play = Level(1, "CREDITS=50000");
+		Assert.True(play.UntilHangar(320));
+		Assert.Contains("Solar System, 2908", play.Seen);
+		Assert.Contains("ship2(Clone)", play.Seen);
+		Assert.Contains("Now they are not just sisters; \nthey are twins.", play.Seen);
+		Assert.InRange(play.Seconds, 275, 285);
+		Assert.Equal(1, Pref("COMPLETE10"));
+		Assert.Equal(1, Pref("LOCATION"));
+		Assert.Equal(50000, Pref("CREDITS"));
+		play = Level(1, "COMPLETE10=1");
+		Assert.True(play.UntilHangar(70));
+		Assert.DoesNotContain("Solar System, 2908", play.Seen);
+		Assert.InRange(play.Seconds, 60, 63);
+	}
+
+	[Theory]
+	[InlineData(3, 11, 120)]
+	[InlineData(4, 12, 120)]
+	[InlineData(5, 13, 120)]
+	[InlineData(8, 22, 60)]
+	[InlineData(9, 23, 80)]
+	[InlineData(11, 31, 100)]
+	[InlineData(12, 32, 100)]
+	[InlineData(13, 33, 80)]
+	[InlineData(15, 41, 200)]
+	[InlineData(16, 42, 150)]
+	[InlineData(19, 51, 250)]
+	[InlineData(20, 52, 150)]
+	[InlineData(21, 53, 100)]
+	[InlineData(24, 62, 150)]
+	[InlineData(25, 63, 100)]
+	public void TimedWaveLevelsSpawnShipsUntilTheirEndThenSave(int scene, int complete, int seconds)
+	{
+		var play = Level(scene, "CREDITS=10");
+		Assert.True(play.UntilHangar(seconds + 30));
+		Assert.True(play.Seconds > seconds);
+		Assert.Contains(play.Seen, n => n.StartsWith("ship"));
+		Assert.Equal(1, Pref("COMPLETE" + complete));
+		Assert.Equal(complete / 10, Pref("LOCATION"));
+	}
+
+	[Theory]
+	[InlineData(6, 20, 60, "Mars should become the second Earth.")]
+	[InlineData(10, 30, 70, "Jupiter. \nMy favorite planet.")]
+	[InlineData(14, 40, 80, "Large planet with rings and another beggar orbital city.")]
+	[InlineData(18, 50, 50, "The third giant gas ball with a dirty color and a silly name...")]
+	[InlineData(22, 60, 60, "Neptune...")]
+	public void StoryLevelsShowCaptionsAfterTheWaveOnFirstPlayOnly(int scene, int complete, int seconds, string caption)
+	{
+		var play = Level(scene);
+		Assert.True(play.Until(() => Drawn(caption), seconds + 20));
+		Assert.True(play.Seconds > seconds);
+		Assert.Contains(play.Seen, n => n.StartsWith("ship"));
+		Assert.True(play.UntilHangar(250));
+		Assert.Equal(1, Pref("COMPLETE" + complete));
+		Assert.Equal(complete / 10, Pref("LOCATION"));
+		play = Level(scene, "COMPLETE" + complete + "=1");
+		Assert.True(play.UntilHangar(seconds + 5));
+		Assert.DoesNotContain(caption, play.Seen);
+	}
+}
