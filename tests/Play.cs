@@ -46,6 +46,17 @@ public class Play
 		return done();
 	}
 
+	/// <summary>Lands the player's own shots (a weapon field of Ship1MyScr) on a target, one a frame.</summary>
+	public static void Shoot(GameObject target, int times, string weapon = "bullet1")
+	{
+		for (int i = 0; i < times && target; i++)
+		{
+			Vector3 at = target.transform.position + (weapon == "bullet4" ? new Vector3(0, 0, 5) : Vector3.zero);
+			Spawn(Ship, weapon, at);
+			Engine.Frame();
+		}
+	}
+
 	public bool UntilHangar(float seconds) => Until(() => Engine.loadedLevel == 2, seconds);
 
 	public static GameObject Obj(string name) => GameObject.Find(name);
