@@ -76,4 +76,67 @@ public class LevelTests
 		Assert.True(play.UntilHangar(seconds + 5));
 		Assert.DoesNotContain(caption, play.Seen);
 	}
+
+	[Fact]
+	public void BossOneIsHeldThirtySecondsAndTheLevelEndsTenSecondsAfterItDies()
+	{
+		var play = Level(7, "CREDITS=5");
+		play.Run("hold D 2", "wait 26");
+		Assert.Equal(0, Pos("boss1").x);
+		play.Run("wait 4");
+		Assert.True(Pos("boss1").x > 0);
+		Shoot(Obj("center"), 151);
+		play.Seconds = 0;
+		Assert.True(play.UntilHangar(15));
+		Assert.InRange(play.Seconds, 11, 13);
+		Assert.Equal(100005, Pref("CREDITS"));
+		Assert.Equal(1, Pref("COMPLETE21"));
+		Assert.Equal(2, Pref("LOCATION"));
+	}
+
+	[Fact]
+	public void BossTwoLevelEndsAfterTheBossDies()
+	{
+		var play = Level(17);
+		Assert.False(play.UntilHangar(30));
+		Shoot(Obj("boss2shield"), 56);
+		Shoot(Obj("boss2core"), 6);
+		Assert.True(play.UntilHangar(15));
+		Assert.Equal(100000, Pref("CREDITS"));
+		Assert.Equal(1, Pref("COMPLETE43"));
+	}
+
+	[Fact]
+	public void BossThreeMovesInAfterTenSecondsAndTheLevelEndsOnceAllItsPartsAreGone()
+	{
+		var play = Level(23);
+		play.Run("wait 9.9");
+		Assert.Equal(80, Pos("boss3").z);
+		play.Run("wait 20");
+		Assert.InRange(Pos("boss3").z, 18.9f, 19);
+		foreach (string part in new[] { "shield", "minemaker", "boss3gun", "boss3gun", "boss3gun" }) Shoot(Obj(part), 101);
+		Assert.True(play.UntilHangar(10));
+		Assert.Equal(4000000 + 20000, Pref("CREDITS"));
+		Assert.Equal(1, Pref("COMPLETE61"));
+	}
+
+	[Fact]
+	public void FreeFlightKeepsSendingShipsTwoToSixAndShipSixFromEveryEdge()
+	{
+		var play = Level(27);
+		var edges = new System.Collections.Generic.HashSet<string>();
+		var known = new System.Collections.Generic.HashSet<GameObject>();
+		play.Until(() =>
+		{
+			foreach (GameObject g in Engine.Objects.Where(g => g.name == "ship6(Clone)" && known.Add(g)))
+			{
+				Vector3 p = g.transform.position;
+				edges.Add(p.z > 55 ? "top" : p.z < -55 ? "bottom" : p.x > 70 ? "right" : p.x < -70 ? "left" : "inside");
+			}
+			return edges.Count == 4;
+		}, 600);
+		Assert.Equal(new[] { "bottom", "left", "right", "top" }, edges.OrderBy(e => e));
+		Assert.True(new[] { 2, 3, 4, 5 }.All(n => play.Seen.Contains("ship" + n + "(Clone)")));
+		Assert.Equal(27, Engine.loadedLevel);
+	}
 }

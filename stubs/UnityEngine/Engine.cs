@@ -121,14 +121,15 @@ namespace UnityEngine
 		static void Contacts()
 		{
 			var now = new HashSet<(Collider, Collider)>();
-			List<Collider> cs = Colliders().ToList();
+			var cs = Colliders().Select(c => (c, root: c.transform.root, at: c.transform.position, r: c.worldRadius)).OrderBy(x => x.at.x - x.r).ToList();
 			for (int i = 0; i < cs.Count; i++)
-				for (int j = i + 1; j < cs.Count; j++)
+				for (int j = i + 1; j < cs.Count && cs[j].at.x - cs[j].r < cs[i].at.x + cs[i].r; j++)
 				{
-					Collider a = cs[i], b = cs[j];
-					if (a.transform.root == b.transform.root || Physics.Ignores(a.gameObject.layer, b.gameObject.layer)) continue;
-					if (Vector3.Distance(a.transform.position, b.transform.position) >= a.worldRadius + b.worldRadius) continue;
+					Collider a = cs[i].c, b = cs[j].c;
+					if (Vector3.Distance(cs[i].at, cs[j].at) >= cs[i].r + cs[j].r) continue;
+					if (ReferenceEquals(cs[i].root, cs[j].root) || Physics.Ignores(a.gameObject.layer, b.gameObject.layer)) continue;
 					now.Add((a, b));
+					now.Add((b, a));
 					if (touching.Contains((a, b))) continue;
 					bool trigger = a.isTrigger || b.isTrigger;
 					foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)b : new Collision(b.gameObject));
