@@ -6,7 +6,9 @@ public class ShipTests
 {
 	static float Energy => (float)Get(Ship, "energy");
 	static float Hp => (float)Get(Ship, "hp");
-	static void SetHp(float hp) => Ship.GetType().GetField("hp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Ship, hp);
+	static void Set(string field, float value) => Ship.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Ship, value);
+	static void SetHp(float hp) => Set("hp", hp);
+	static void SetEnergy(float energy) => Set("energy", energy);
 	static object EnemyShip2 => Script<Controller>("Controller").Ship2Prefab.GetComponent<Ship2EnemyScr>();
 
 	/// <summary>One of the level's own enemy shots (or ships) lands on the player.</summary>
@@ -44,6 +46,23 @@ public class ShipTests
 		Assert.Equal(shots, Count(shot));
 		Assert.Equal(50 - cost, Energy, 1);
 		if (id == 3) Assert.Same(Obj("Ship1My").transform, Obj(shot).transform.parent);
+	}
+
+	[Theory]
+	[InlineData("WEAPON1=1", "LeftArrow", "bullet1(Clone)", 5)]
+	[InlineData("WEAPON1=3", "LeftArrow", "laser(Clone)", 10)]
+	[InlineData("WEAPON2=6", "RightArrow", "laser(Clone)", 20)]
+	[InlineData("SPECIAL1=16", "UpArrow", "shield3(Clone)", 70)]
+	[InlineData("SPECIAL2=21", "DownArrow", "plasmawave(Clone)", 50)]
+	public void NothingFiresAtOrBelowItsEnergyThreshold(string save, string key, string shot, float threshold)
+	{
+		var play = new Play(1, save, "ENGINECELL1=12");
+		SetEnergy(threshold - 0.05f);
+		play.Run("press " + key);
+		Assert.Equal(0, Count(shot));
+		SetEnergy(threshold + 0.1f);
+		play.Run("press " + key);
+		Assert.True(Count(shot) > 0);
 	}
 
 	[Fact]
