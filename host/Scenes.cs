@@ -106,6 +106,26 @@ public static class Scenes
 	/// <summary>Ships 2-6 by number, 7 a platform with two turrets (it spawns at y = -10), 8 a station.</summary>
 	static Transform Ship(int n)
 	{
+		if (n == 7)
+		{
+			GameObject platform = Make("platform", Vector3.zero, "dam3", Enemies);
+			Show(platform);
+			Add<PlatformScr>(platform);
+			foreach (float x in new[] { -8f, 8f })
+			{
+				var gun = Add<PlatformGunScr>(Body("platformgun", new Vector3(x, 10, 0), 2, "dam3", Enemies, platform.transform));
+				gun.boom = Boom();
+				gun.bullet = EnemyBullet();
+			}
+			return Engine.Prefab(platform);
+		}
+		if (n == 8)
+		{
+			GameObject station = Make("station", Vector3.zero);
+			Show(station);
+			Add<SpaceStScr>(station);
+			return Engine.Prefab(station);
+		}
 		GameObject go = Body("ship" + n, Vector3.zero, 3, "dam3", Enemies);
 		Add<Rigidbody>(go);
 		switch (n)
@@ -114,23 +134,7 @@ public static class Scenes
 			case 3: { var s = Add<Ship3Scr>(go); s.boom = Boom(); s.mine = Mine(); break; }
 			case 4: { var s = Add<Ship4Scr>(go); s.boom = Boom(); s.bullet = EnemyBullet(); break; }
 			case 5: { var s = Add<Ship5Scr>(go); s.boom = Boom(); s.bullet = EnemyBullet(); break; }
-			case 6: { var s = Add<Ship6Scr>(go); s.boom = Boom(); s.bullet = EnemyBullet(); break; }
-			case 7:
-				go = Make("platform", Vector3.zero, "dam3", Enemies);
-				Show(go);
-				Add<PlatformScr>(go);
-				foreach (float x in new[] { -8f, 8f })
-				{
-					var gun = Add<PlatformGunScr>(Body("platformgun", new Vector3(x, 10, 0), 2, "dam3", Enemies, go.transform));
-					gun.boom = Boom();
-					gun.bullet = EnemyBullet();
-				}
-				break;
-			default:
-				go = Make("station", Vector3.zero);
-				Show(go);
-				Add<SpaceStScr>(go);
-				break;
+			default: { var s = Add<Ship6Scr>(go); s.boom = Boom(); s.bullet = EnemyBullet(); break; }
 		}
 		return Engine.Prefab(go);
 	}
