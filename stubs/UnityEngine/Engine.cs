@@ -68,9 +68,10 @@ namespace UnityEngine
 		{
 			Time.deltaTime = Step * Time.timeScale;
 			time += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours()) if (started.Add(b)) Send(b, "Start", null);
+			StartNew();
 			foreach (MonoBehaviour b in Behaviours()) if (started.Contains(b)) Send(b, "Update", null);
 			RunCalls();
+			StartNew();
 			Contacts();
 			GUI.frame = new List<GUI.Drawn>();
 			GUI.clickUsed = false;
@@ -85,6 +86,9 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Hierarchy(GameObject go) => new[] { go }.Concat(go.transform.children.SelectMany(c => Hierarchy(c.gameObject)));
 		static List<MonoBehaviour> Behaviours() => live.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 		internal static IEnumerable<Collider> Colliders() => live.Where(g => !toDestroy.Contains(g)).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled && !c.destroyed);
+
+		/// <summary>Start runs before a script's first Update and, as in Unity, before any contact message.</summary>
+		static void StartNew() { foreach (MonoBehaviour b in Behaviours()) if (started.Add(b)) Send(b, "Start", null); }
 
 		static void AwakeNew() { foreach (MonoBehaviour b in Behaviours()) if (awoken.Add(b)) Send(b, "Awake", null); }
 
