@@ -11,7 +11,7 @@ namespace UnityEngine
 	{
 		public const float Step = 1 / 60f;
 		internal static readonly List<GameObject> live = new List<GameObject>();
-		internal class Call { public MonoBehaviour behaviour; public string method; public float due, rate; }
+		internal class Call { public MonoBehaviour behaviour; public string method; public double due; public float rate; }
 		internal static readonly List<Call> calls = new List<Call>();
 		static readonly HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour>(), started = new HashSet<MonoBehaviour>();
 		static readonly List<Object> toDestroy = new List<Object>();
@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static bool quit;
 
 		/// <summary>Scaled game time in seconds.</summary>
-		public static float time { get; private set; }
+		public static double time { get; private set; }
 		public static int loadedLevel { get; private set; }
 		/// <summary>Builds scene n; the host registers it.</summary>
 		public static Action<int> SceneBuilder;
@@ -46,6 +46,7 @@ namespace UnityEngine
 			calls.Clear();
 			toDestroy.Clear();
 			quit = false;
+			time = 0;
 			Time.timeScale = 1;
 			Screen.SetResolution(1024, 768, true);
 			LoadLevel(n);
@@ -114,7 +115,7 @@ namespace UnityEngine
 			for (int guard = 0; guard < 10000; guard++)
 			{
 				Call next = null;
-				foreach (Call c in calls) if (c.due <= time + 1e-4f && (next == null || c.due < next.due)) next = c;
+				foreach (Call c in calls) if (c.due <= time + 1e-6 && (next == null || c.due < next.due)) next = c;
 				if (next == null) return;
 				if (next.rate > 0) next.due += next.rate; else calls.Remove(next);
 				Send(next.behaviour, next.method, null);
