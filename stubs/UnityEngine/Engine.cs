@@ -192,7 +192,11 @@ namespace UnityEngine
 			{
 				g.destroyed = true;
 				live.Remove(g);
-				foreach (Component comp in g.components) comp.destroyed = true;
+				foreach (Component comp in g.components)
+				{
+					comp.destroyed = true;
+					if (comp is MonoBehaviour b) { started.Remove(b); awoken.Remove(b); }
+				}
 				calls.RemoveAll(x => ReferenceEquals(x.behaviour.gameObject, g));
 			}
 		}
