@@ -32,13 +32,18 @@ public static class Scenes
 		"largeregeneratorshopplane", "plasmawaveshopplane",
 	};
 
-	public static void Build(int n)
+	/// <summary>The player apart from its own shots; enemies apart from theirs and from each other.</summary>
+	static Scenes()
 	{
 		Physics.IgnoreLayerCollision(Player, PlayerShots);
 		Physics.IgnoreLayerCollision(PlayerShots, PlayerShots);
 		foreach (int l in new[] { Enemies, EnemyShots, BossLasers })
 			foreach (int m in new[] { Enemies, EnemyShots }) Physics.IgnoreLayerCollision(l, m);
 		Physics.IgnoreLayerCollision(BossLasers, PlayerShots);
+	}
+
+	public static void Build(int n)
+	{
 		if (!GameObject.Find("Music")) { GameObject music = Make("Music", Vector3.zero); Add<MusicScr>(music); Add<AudioSource>(music); }
 		GameObject cam = Make("Main Camera", new Vector3(0, 100, 0), "MainCamera");
 		cam.transform.rotation = Quaternion.Euler(90, 0, 0);

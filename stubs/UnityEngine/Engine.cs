@@ -35,7 +35,7 @@ namespace UnityEngine
 		/// <summary>Takes a host-built object and its children out of the scene: a prefab is never found and never runs.</summary>
 		public static Transform Prefab(GameObject go)
 		{
-			foreach (GameObject g in Hierarchy(go)) { live.Remove(g); g.prefab = true; }
+			foreach (GameObject g in Hierarchy(go)) live.Remove(g);
 			return go.transform;
 		}
 
@@ -137,10 +137,16 @@ namespace UnityEngine
 					now.Add((b, a));
 					if (touching.Contains((a, b))) continue;
 					bool trigger = a.isTrigger || b.isTrigger;
-					foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)b : new Collision(b.gameObject));
-					foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList()) Send(m, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)a : new Collision(a.gameObject));
+					Tell(a, b, trigger);
+					Tell(b, a, trigger);
 				}
 			touching = now;
+		}
+
+		static void Tell(Collider self, Collider other, bool trigger)
+		{
+			foreach (MonoBehaviour m in self.gameObject.components.OfType<MonoBehaviour>().ToList())
+				Send(m, trigger ? "OnTriggerEnter" : "OnCollisionEnter", trigger ? (object)other : new Collision(other.gameObject));
 		}
 
 		/// <summary>Clones the original's whole hierarchy with its components' field values; returns the clone's counterpart of the original.</summary>

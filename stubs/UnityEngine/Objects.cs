@@ -25,7 +25,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool prefab, kept;
+		internal bool kept;
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform { get; }
