@@ -12,7 +12,7 @@ public class EffectTests
 		Untouchable();
 		play.Run("press LeftArrow", "wait 0.5");
 		Assert.InRange(Pos("bullet1(Clone)").z, -9, -6);
-		object ship2 = Script<Controller>("Controller").Ship2Prefab.GetComponent<Ship2EnemyScr>();
+		object ship2 = Ship2Of<Controller>();
 		GameObject enemyShot = Spawn(ship2, "bullet", new Vector3(20, 0, 0));
 		enemyShot.transform.rotation = Quaternion.Euler(0, 90, 0);
 		play.Run("wait 0.5");
@@ -43,7 +43,7 @@ public class EffectTests
 		Assert.InRange(shield.localScale.x, 17, 19);
 		play.Run("wait 1");
 		Assert.False(wave);
-		object ship2 = Script<Controller>("Controller").Ship2Prefab.GetComponent<Ship2EnemyScr>();
+		object ship2 = Ship2Of<Controller>();
 		for (int i = 0; i < 10; i++) { Spawn(ship2, "bullet", shield.position + new Vector3(9.5f, 0, 0)); Engine.Frame(); }
 		Assert.True(shield);
 		Assert.Equal(5f, Get(Ship, "hp"));

@@ -69,6 +69,8 @@ public class Play
 	public static Ship1MyScr Ship => Script<Ship1MyScr>("Ship1My");
 	/// <summary>Takes the player's ship out of harm's way, for runs that outlast its hp.</summary>
 	public static void Untouchable() => Obj("Ship1My").GetComponent<Collider>().enabled = false;
+	/// <summary>The ship 2 prefab's script held by a level script T, whose enemy shot fields tests spawn.</summary>
+	public static object Ship2Of<T>() where T : MonoBehaviour => ((Transform)Get(Script<T>(typeof(T).Name), "Ship2Prefab")).GetComponent<Ship2EnemyScr>();
 	/// <summary>A clone of the prefab held in a script's field, placed at a point.</summary>
 	public static GameObject Spawn(object script, string field, Vector3 at) => ((Transform)UnityEngine.Object.Instantiate((Transform)Get(script, field), at, Quaternion.identity)).gameObject;
 }

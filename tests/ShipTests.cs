@@ -9,7 +9,6 @@ public class ShipTests
 	static void Set(string field, float value) => Ship.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(Ship, value);
 	static void SetHp(float hp) => Set("hp", hp);
 	static void SetEnergy(float energy) => Set("energy", energy);
-	static object EnemyShip2 => Script<Controller>("Controller").Ship2Prefab.GetComponent<Ship2EnemyScr>();
 
 	/// <summary>One of the level's own enemy shots (or ships) lands on the player.</summary>
 	static void Hit(object script, string field) { Spawn(script, field, Pos("Ship1My")); Engine.Frame(); }
@@ -127,7 +126,7 @@ public class ShipTests
 	public void HitsCostHpByKindAndThePermanentShieldHalvesThem()
 	{
 		new Play(1);
-		object ship2 = EnemyShip2;
+		object ship2 = Ship2Of<Controller>();
 		object ship3 = Script<Controller>("Controller").Ship3Prefab.GetComponent<Ship3Scr>();
 		Hit(ship2, "bullet");
 		Assert.Equal(4, Hp);
@@ -136,7 +135,7 @@ public class ShipTests
 		Hit(Script<Controller>("Controller"), "Ship2Prefab");
 		Assert.Equal(-1, Hp);
 		new Play(1, "SPECIAL2=17");
-		Hit(EnemyShip2, "bullet");
+		Hit(Ship2Of<Controller>(), "bullet");
 		Assert.Equal(4.5f, Hp);
 		var laser = new GameObject("superlaser") { tag = "enemysuperlaser" };
 		laser.AddComponent<Collider>().radius = 5;
@@ -149,22 +148,20 @@ public class ShipTests
 	public void BelowZeroHpTheShipExplodesAndTheLevelRestarts()
 	{
 		var play = new Play(1);
-		for (int i = 0; i < 5; i++) Hit(EnemyShip2, "bullet");
+		for (int i = 0; i < 5; i++) Hit(Ship2Of<Controller>(), "bullet");
 		Assert.Equal(0, Hp);
 		Assert.True(Obj("Ship1My").GetComponent<Renderer>().enabled);
-		Hit(EnemyShip2, "bullet");
+		Hit(Ship2Of<Controller>(), "bullet");
 		Assert.False(Obj("Ship1My").GetComponent<Renderer>().enabled);
 		Assert.Equal(1, Count("explosion(Clone)") - 6);
 		Assert.Contains("scene 1 loaded", play.Run("wait 2.1"));
 
 		play = new Play(3, "COMPLETE10=1", "CREDITS=900");
 		Ship.credits += 5000;
-		for (int i = 0; i < 6; i++) Hit(EnemyShip2Of<ShipSpawnerLevel11>(), "bullet");
+		for (int i = 0; i < 6; i++) Hit(Ship2Of<ShipSpawnerLevel11>(), "bullet");
 		Assert.Contains("scene 2 loaded", play.Run("wait 2.1"));
 		Assert.Equal(900, Pref("CREDITS"));
 	}
-
-	static object EnemyShip2Of<T>() where T : MonoBehaviour => ((Transform)Get(Script<T>(typeof(T).Name), "Ship2Prefab")).GetComponent<Ship2EnemyScr>();
 
 	[Fact]
 	public void EscapePausesForSettingsApplyStoresAndResumesAndTheHudDrawsToScale()
