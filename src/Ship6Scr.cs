@@ -7,6 +7,8 @@ public class Ship6Scr : MonoBehaviour
 	private Transform t;
 	private float dir;
 	private int hp;
+	// Set on the kill: Destroy waits for the end of the frame, and hits in the same step are ignored.
+	private bool dead;
 	public Transform boom;
 	public Transform bullet;
 
@@ -43,6 +45,7 @@ public class Ship6Scr : MonoBehaviour
 	}
 	public virtual void OnCollisionEnter(Collision col)
 	{
+		if (dead) return;
 		if (col.gameObject.tag == "mybullet")
 		{
 			hp--;
@@ -52,18 +55,21 @@ public class Ship6Scr : MonoBehaviour
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 4000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
 		if (col.gameObject.tag == "laser")
 		{
 			hp = System.Convert.ToInt32(hp - 3);
-			if (hp < 0)
+			// Down to 0 is enough here, so one laser hit kills it at full health.
+			if (hp <= 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 4000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
@@ -73,11 +79,13 @@ public class Ship6Scr : MonoBehaviour
 			Ship1MyScr player = null;
 			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 			player.credits = player.credits + 4000;
+			dead = true;
 			Destroy(gameObject);
 		}
 	}
 	public virtual void OnTriggerEnter(Collider col)
 	{
+		if (dead) return;
 		if (col.gameObject.tag == "plasmawave")
 		{
 			hp = System.Convert.ToInt32(hp - 5);
@@ -87,6 +95,7 @@ public class Ship6Scr : MonoBehaviour
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 4000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}

@@ -27,6 +27,7 @@ public class EnemyTests
 	[InlineData(4, "bullet1", 2, 1500)]
 	[InlineData(5, "bullet4", 1, 3500)]
 	[InlineData(6, "bullet1", 4, 4000)]
+	[InlineData(6, "bullet4", 1, 4000)]
 	[InlineData(6, "plasmawave", 1, 4000)]
 	public void EnemyShipsLoseHpByHitKindAndPayTheirCredits(int n, string weapon, int hits, int pays)
 	{
