@@ -7,6 +7,8 @@ public class Ship3Scr : MonoBehaviour
 	private Transform t;
 	private float dstop;
 	private int hp;
+	// Set on the kill: Destroy waits for the end of the frame, and hits in the same step are ignored.
+	private bool dead;
 	public Transform boom;
 	public Transform mine;
 
@@ -38,6 +40,7 @@ public class Ship3Scr : MonoBehaviour
 	}
 	public virtual void OnCollisionEnter(Collision col)
 	{
+		if (dead) return;
 		if (col.gameObject.tag == "mybullet")
 		{
 			hp--;
@@ -48,6 +51,7 @@ public class Ship3Scr : MonoBehaviour
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 5000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
@@ -60,6 +64,7 @@ public class Ship3Scr : MonoBehaviour
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 5000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
@@ -70,6 +75,7 @@ public class Ship3Scr : MonoBehaviour
 			Ship1MyScr player = null;
 			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 			player.credits = player.credits + 5000;
+			dead = true;
 			Destroy(gameObject);
 		}
 	}
@@ -78,6 +84,7 @@ public class Ship3Scr : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider col)
 	{
+		if (dead) return;
 		if (col.gameObject.tag == "plasmawave")
 		{
 			hp = System.Convert.ToInt32(hp - 5);
@@ -87,6 +94,7 @@ public class Ship3Scr : MonoBehaviour
 				Ship1MyScr player = null;
 				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
 				player.credits = player.credits + 5000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}

@@ -5,6 +5,8 @@ public class PlatformGunScr : MonoBehaviour
 {
 	Transform t;
 	int hp = 5;
+	// Set on the kill: Destroy waits for the end of the frame, and hits in the same step are ignored.
+	bool dead;
 	
 	public Transform boom;
 	public Transform bullet;
@@ -23,6 +25,7 @@ public class PlatformGunScr : MonoBehaviour
 	}
 	
 	public virtual void OnCollisionEnter (Collision col) {
+		if (dead) return;
 		if (col.gameObject.tag=="mybullet") {
 			hp--;
 			// The check is hp < 0, so a turret with 5 hp dies on the 6th bullet, the 2nd laser hit
@@ -32,6 +35,7 @@ public class PlatformGunScr : MonoBehaviour
 				// The 3000-credit reward is added straight to the player's ship and is saved when
 				// the stage ends.
 				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
@@ -41,6 +45,7 @@ public class PlatformGunScr : MonoBehaviour
 			if (hp < 0) {
 				Instantiate (boom, t.position, Quaternion.identity);
 				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
@@ -49,16 +54,19 @@ public class PlatformGunScr : MonoBehaviour
 		if (col.gameObject.tag=="I") {
 			Instantiate (boom, t.position, Quaternion.identity);
 			Ship1MyScr jjk; jjk = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jjk.credits = jjk.credits + 3000;
+			dead = true;
 			Destroy(gameObject);
 		}
 	}
 	
 	public virtual void OnTriggerEnter (Collider col) {
+		if (dead) return;
 		if (col.gameObject.tag == "plasmawave") {
 			hp = hp - 5;
 			if (hp < 0) {
 				Instantiate (boom, t.position, Quaternion.identity);
 				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				dead = true;
 				Destroy(gameObject);
 			}
 		}
