@@ -176,10 +176,11 @@ public class Controller : MonoBehaviour
 		if(textcnt == 33)
 			GUI.Label(new Rect(0, 0, Screen.width, Screen.height-100), "Now they are not just sisters; \nthey are twins.", labelStyle);
 
-		// textcnt stays at 34 and OnGUI runs several times a frame, so Ending and Load2Level are
-		// scheduled repeatedly until the scene changes.
+		// Runs only once because textcnt moves past 34 at once, though OnGUI runs several times a
+		// frame.
 		if(textcnt == 34)
 		{
+			textcnt++;
 			Ship1MyScr c;
 			c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
 			c.Ending();
