@@ -39,10 +39,8 @@ public class Boss2GunScr : MonoBehaviour
             hp--;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                // This local gg hides the field gg, which holds the player's Transform.
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }
@@ -51,9 +49,8 @@ public class Boss2GunScr : MonoBehaviour
             hp -= 3;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }
@@ -61,9 +58,8 @@ public class Boss2GunScr : MonoBehaviour
         // An "I" collision destroys the turret at once, whatever its hp.
         if (col.gameObject.tag == "I") {
             UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-            Ship1MyScr gg = null;
-            gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-            gg.credits = gg.credits + 5000;
+            Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+            player.credits = player.credits + 5000;
             UnityEngine.Object.Destroy(this.gameObject);
         }
     }
@@ -75,9 +71,8 @@ public class Boss2GunScr : MonoBehaviour
             hp -= 5;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }

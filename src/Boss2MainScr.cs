@@ -26,9 +26,8 @@ public class Boss2MainScr : MonoBehaviour
             hp--;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, this.transform.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 100000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 100000;
                 // Destroys the parent, which takes the other boss parts with it.
                 UnityEngine.Object.Destroy(this.transform.parent.gameObject);
             }
@@ -38,9 +37,8 @@ public class Boss2MainScr : MonoBehaviour
             hp -= 3;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, this.transform.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 100000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 100000;
                 UnityEngine.Object.Destroy(this.transform.parent.gameObject);
             }
         }
@@ -53,9 +51,8 @@ public class Boss2MainScr : MonoBehaviour
             hp -= 5;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, this.transform.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 100000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 100000;
                 UnityEngine.Object.Destroy(this.transform.parent.gameObject);
             }
         }

@@ -45,9 +45,8 @@ public class Boss3GunScr : MonoBehaviour
             hp--;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }
@@ -56,9 +55,8 @@ public class Boss3GunScr : MonoBehaviour
             hp -= 3;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }
@@ -66,9 +64,8 @@ public class Boss3GunScr : MonoBehaviour
         // Once the shield is gone, an "I" collision destroys the turret at once.
         if (col.gameObject.tag == "I") {
             UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-            Ship1MyScr gg = null;
-            gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-            gg.credits = gg.credits + 5000;
+            Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+            player.credits = player.credits + 5000;
             UnityEngine.Object.Destroy(this.gameObject);
         }
     }
@@ -80,9 +77,8 @@ public class Boss3GunScr : MonoBehaviour
             hp -= 5;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                Ship1MyScr gg = null;
-                gg = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-                gg.credits = gg.credits + 5000;
+                Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+                player.credits = player.credits + 5000;
                 UnityEngine.Object.Destroy(this.gameObject);
             }
         }

@@ -41,9 +41,8 @@ public class Boss3MineMaker : MonoBehaviour
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
 
-				Ship1MyScr c;
-				c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-				c.credits += 5000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+				player.credits += 5000;
 
 				Destroy(this.gameObject);
 			}
@@ -57,9 +56,8 @@ public class Boss3MineMaker : MonoBehaviour
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
 
-				Ship1MyScr c;
-				c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-				c.credits += 5000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+				player.credits += 5000;
 
 				Destroy(this.gameObject);
 			}
@@ -71,9 +69,8 @@ public class Boss3MineMaker : MonoBehaviour
 		{
 			Instantiate(boom, t.position, Quaternion.identity);
 
-			Ship1MyScr c;
-			c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-			c.credits += 5000;
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+			player.credits += 5000;
 
 			Destroy(this.gameObject);
 		}
@@ -92,9 +89,8 @@ public class Boss3MineMaker : MonoBehaviour
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
 				
-				Ship1MyScr c;
-				c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-				c.credits += 5000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+				player.credits += 5000;
 				
 				Destroy(this.gameObject);
 			}

@@ -50,12 +50,11 @@ public class Boss3Scr : MonoBehaviour
 
 	void Load2Level()
     {
-        Ship1MyScr c;
-        c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
         // The completion bonus is added before saving, so the stored CREDITS includes it.
-        c.credits += 4000000;
+        player.credits += 4000000;
         
-        PlayerPrefs.SetInt("CREDITS", c.credits);
+        PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 6);
         PlayerPrefs.SetInt("COMPLETE61", 1);
         PlayerPrefs.Save();
@@ -64,9 +63,8 @@ public class Boss3Scr : MonoBehaviour
 
 	void EndShipCreating2()
 	{
-		Ship1MyScr c;
-		c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-		c.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		
 		// The 1.5-second delay leaves time for the ending before the scene changes.
 		Invoke("Load2Level",1.5f);

@@ -100,9 +100,8 @@ public class BossWaveSpawner : MonoBehaviour {
 	/// change so the progress reaches disk first. Scene 2 is the map screen.
 	/// </summary>
 	public virtual void Load2Level() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		PlayerPrefs.SetInt ( "CREDITS", myScript.credits );
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		PlayerPrefs.SetInt ( "CREDITS", player.credits );
 		PlayerPrefs.SetInt ( "LOCATION", 4 );
 		PlayerPrefs.SetInt ( "COMPLETE43", 1 );
 		PlayerPrefs.Save ();
@@ -124,9 +123,8 @@ public class BossWaveSpawner : MonoBehaviour {
 	/// Plays the player's ending, then loads the map 1.5 seconds later.
 	/// </summary>
 	public virtual void EndShipCreating2() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		myScript.Ending ();
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		player.Ending ();
 		Invoke ( "Load2Level", 1.5f );
 	}
 

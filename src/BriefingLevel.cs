@@ -181,18 +181,16 @@ public class BriefingLevel : MonoBehaviour
 			// Bump past 8 first so that the ending and the load are scheduled only once, even
 			// though OnGUI repeats.
 			textcnt++;
-			Ship1MyScr playerShip = null;
-			playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-			playerShip.Ending();
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+			player.Ending();
 			Invoke("Load2Level", 1.5f);
 		}
 	}
 
 	public virtual void Load2Level()
 	{
-		Ship1MyScr playerShip = null;
-		playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-		PlayerPrefs.SetInt("CREDITS", playerShip.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 4);
 		PlayerPrefs.SetInt("COMPLETE40", 1);
 		PlayerPrefs.Save();

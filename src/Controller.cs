@@ -181,9 +181,8 @@ public class Controller : MonoBehaviour
 		if(textcnt == 34)
 		{
 			textcnt++;
-			Ship1MyScr c;
-			c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-			c.Ending();
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+			player.Ending();
 			
 			Invoke("Load2Level",1.5f);
 		}
@@ -192,11 +191,10 @@ public class Controller : MonoBehaviour
 
 	void Load2Level()
 	{
-		Ship1MyScr c;
-		c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 
 		// LOCATION and COMPLETE10 mark level one done, so a replay skips the captions.
-		PlayerPrefs.SetInt("CREDITS", c.credits);
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 1);
 		PlayerPrefs.SetInt("COMPLETE10", 1);
 		PlayerPrefs.Save();

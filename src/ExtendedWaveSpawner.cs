@@ -101,9 +101,8 @@ public class ExtendedWaveSpawner : MonoBehaviour {
 	}
 
 	public virtual void Load2Level() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		PlayerPrefs.SetInt ( "CREDITS", myScript.credits );
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		PlayerPrefs.SetInt ( "CREDITS", player.credits );
 		PlayerPrefs.SetInt ( "LOCATION", 5 );
 		// The completion key is separate from the other waves at location 5. The credits read from
 		// the player ship are saved before the scene change.
@@ -126,9 +125,8 @@ public class ExtendedWaveSpawner : MonoBehaviour {
 	}
 
 	public virtual void EndShipCreating2() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		myScript.Ending ();
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		player.Ending ();
 		Invoke ( "Load2Level", 1.5f );
 	}
 

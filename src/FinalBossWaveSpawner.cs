@@ -100,9 +100,8 @@ public class FinalBossWaveSpawner : MonoBehaviour {
 	}
 
 	public virtual void Load2Level() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		PlayerPrefs.SetInt ( "CREDITS", myScript.credits );
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		PlayerPrefs.SetInt ( "CREDITS", player.credits );
 		PlayerPrefs.SetInt ( "LOCATION", 5 );
 		// The location is set to 5, as in the story wave. Only the completion key differs, so each
 		// wave is recorded separately.
@@ -129,9 +128,8 @@ public class FinalBossWaveSpawner : MonoBehaviour {
 	}
 
 	public virtual void EndShipCreating2() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		myScript.Ending ();
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		player.Ending ();
 		Invoke ( "Load2Level", 1.5f );
 	}
 

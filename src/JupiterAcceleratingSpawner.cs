@@ -91,9 +91,8 @@ public class JupiterAcceleratingSpawner : MonoBehaviour
     }
     public void Load2Level()
     {
-        Ship1MyScr theScript;
-        theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-        PlayerPrefs.SetInt("CREDITS", theScript.credits);
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+        PlayerPrefs.SetInt("CREDITS", player.credits);
         PlayerPrefs.SetInt("LOCATION", 3);
         // Each level sets its own completion key; all three return to location 3 and scene 2.
         PlayerPrefs.SetInt("COMPLETE31", 1);
@@ -113,9 +112,8 @@ public class JupiterAcceleratingSpawner : MonoBehaviour
     }
     public void EndShipCreating2()
     {        
-        Ship1MyScr theScript;
-        theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-        theScript.Ending();
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+        player.Ending();
         Invoke("Load2Level", 1.5f);
     }
 }

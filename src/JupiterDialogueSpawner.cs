@@ -114,20 +114,18 @@ public class JupiterDialogueSpawner : MonoBehaviour
         if (textcnt == 20)
         {
             textcnt += 1;
-            Ship1MyScr theScript;
-            theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-            theScript.Ending();
+            Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+            player.Ending();
             // The 1.5 second delay leaves time for the ship's ending before the scene changes.
             Invoke("Load2Level", 1.5f);
         }
     }
     public void Load2Level()
     {
-        Ship1MyScr theScript;
-        theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
         // Credits are read from the player's ship before the scene loads and the object is
         // destroyed.
-        PlayerPrefs.SetInt("CREDITS", theScript.credits);
+        PlayerPrefs.SetInt("CREDITS", player.credits);
         PlayerPrefs.SetInt("LOCATION", 3);
         PlayerPrefs.SetInt("COMPLETE30", 1);
         // Save writes the keys to disk at once, so a crash after loading does not lose the

@@ -93,9 +93,8 @@ public class JupiterLargeShipSpawner : MonoBehaviour
     }
     public void Load2Level()
     {
-        Ship1MyScr theScript;
-        theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-        PlayerPrefs.SetInt("CREDITS", theScript.credits);
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+        PlayerPrefs.SetInt("CREDITS", player.credits);
         PlayerPrefs.SetInt("LOCATION", 3);
         PlayerPrefs.SetInt("COMPLETE32", 1);
         PlayerPrefs.Save();
@@ -111,9 +110,8 @@ public class JupiterLargeShipSpawner : MonoBehaviour
     }
     public void EndShipCreating2()
     {
-        Ship1MyScr theScript;
-        theScript = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-        theScript.Ending();
+        Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+        player.Ending();
         Invoke("Load2Level", 1.5f);
     }
 }

@@ -94,9 +94,8 @@ public class Level53Spawner : MonoBehaviour {
 	/// order matters because the scene load ends this object.
 	/// </summary>
 	public virtual void Load2Level (){
-		Ship1MyScr go;
-		go=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-		PlayerPrefs.SetInt("CREDITS",go.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS",player.credits);
 		PlayerPrefs.SetInt("LOCATION",5);
 		PlayerPrefs.SetInt("COMPLETE53",1);
 		PlayerPrefs.Save();
@@ -123,9 +122,8 @@ public class Level53Spawner : MonoBehaviour {
 	/// exist here.
 	/// </summary>
 	public virtual void  EndShipCreating2 (){
-		Ship1MyScr go101;
-		go101=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-		go101.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		// The 1.5-second delay gives Ending time to play before the scene changes.
 		Invoke("Load2Level",1.5F);
 	}

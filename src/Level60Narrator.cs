@@ -102,10 +102,9 @@ public class Level60Narrator : MonoBehaviour {
 		// is called many times per frame.
 		if (textcnt==15){
 			textcnt=textcnt+1;
-			Ship1MyScr go100;
 			// The player ship must exist under the name "Ship1My" when the story ends.
-			go100=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-			go100.Ending();
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+			player.Ending();
 			Invoke("Load2Level",1.5F);
 		}
 	}
@@ -114,9 +113,8 @@ public class Level60Narrator : MonoBehaviour {
 	/// Saves location 6 and the COMPLETE60 flag. That flag makes later plays skip the story.
 	/// </summary>
 	public virtual void  Load2Level (){
-		Ship1MyScr go;
-		go=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-		PlayerPrefs.SetInt("CREDITS",go.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS",player.credits);
 		PlayerPrefs.SetInt("LOCATION",6);
 		PlayerPrefs.SetInt("COMPLETE60",1);
 		PlayerPrefs.Save();

@@ -87,9 +87,8 @@ public class Level62Spawner : MonoBehaviour {
 	/// Saves credits, location 6 and the COMPLETE62 flag, then returns to scene 2.
 	/// </summary>
 	public virtual void  Load2Level (){
-		Ship1MyScr go;
-		go=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-		PlayerPrefs.SetInt("CREDITS",go.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS",player.credits);
 		PlayerPrefs.SetInt("LOCATION",6);
 		PlayerPrefs.SetInt("COMPLETE62",1);
 		PlayerPrefs.Save();
@@ -115,9 +114,8 @@ public class Level62Spawner : MonoBehaviour {
 	/// The player ship "Ship1My" must still exist when this runs.
 	/// </summary>
 	public virtual void  EndShipCreating2 (){
-		Ship1MyScr go101;
-		go101=(Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
-		go101.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		Invoke("Load2Level",1.5F);
 	}
 }

@@ -34,7 +34,7 @@ public class PlatformGunScr : MonoBehaviour
 				Instantiate (boom, t.position, Quaternion.identity);
 				// The 3000-credit reward is added straight to the player's ship and is saved when
 				// the stage ends.
-				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); player.credits = player.credits + 3000;
 				dead = true;
 				Destroy(gameObject);
 			}
@@ -44,7 +44,7 @@ public class PlatformGunScr : MonoBehaviour
 			hp = hp-3;
 			if (hp < 0) {
 				Instantiate (boom, t.position, Quaternion.identity);
-				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); player.credits = player.credits + 3000;
 				dead = true;
 				Destroy(gameObject);
 			}
@@ -53,7 +53,7 @@ public class PlatformGunScr : MonoBehaviour
 		// An "I" collision destroys the turret immediately, whatever its hp.
 		if (col.gameObject.tag=="I") {
 			Instantiate (boom, t.position, Quaternion.identity);
-			Ship1MyScr jjk; jjk = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jjk.credits = jjk.credits + 3000;
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); player.credits = player.credits + 3000;
 			dead = true;
 			Destroy(gameObject);
 		}
@@ -65,7 +65,7 @@ public class PlatformGunScr : MonoBehaviour
 			hp = hp - 5;
 			if (hp < 0) {
 				Instantiate (boom, t.position, Quaternion.identity);
-				Ship1MyScr jj; jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); jj.credits = jj.credits + 3000;
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>(); player.credits = player.credits + 3000;
 				dead = true;
 				Destroy(gameObject);
 			}

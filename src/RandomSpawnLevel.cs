@@ -146,9 +146,8 @@ public class RandomSpawnLevel : MonoBehaviour
 	/// </summary>
 	public virtual void Load2Level()
 	{
-		Ship1MyScr playerShip = null;
-		playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-		PlayerPrefs.SetInt("CREDITS", playerShip.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 4);
 		PlayerPrefs.SetInt("COMPLETE41", 1);
 		PlayerPrefs.Save();
@@ -173,9 +172,8 @@ public class RandomSpawnLevel : MonoBehaviour
 
 	public virtual void EndShipCreating2()
 	{
-		Ship1MyScr playerShip = null;
-		playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-		playerShip.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		Invoke("Load2Level", 1.5f);
 	}
 }

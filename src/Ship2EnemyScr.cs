@@ -40,8 +40,7 @@ public class Ship2EnemyScr : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision col)
 	{
 		Instantiate(boom, t.position, Quaternion.identity);
-		Ship1MyScr player = null;
-		player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.credits = player.credits + 500;
 		Destroy(gameObject);
 	}
@@ -51,8 +50,7 @@ public class Ship2EnemyScr : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider col)
 	{
 		Instantiate(boom, t.position, Quaternion.identity);
-		Ship1MyScr player = null;
-		player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.credits = player.credits + 500;
 		Destroy(gameObject);
 	}

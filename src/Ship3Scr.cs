@@ -48,8 +48,7 @@ public class Ship3Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 5000;
 				dead = true;
 				Destroy(gameObject);
@@ -61,8 +60,7 @@ public class Ship3Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 5000;
 				dead = true;
 				Destroy(gameObject);
@@ -72,8 +70,7 @@ public class Ship3Scr : MonoBehaviour
 		if (col.gameObject.tag == "I")
 		{
 			Instantiate(boom, t.position, Quaternion.identity);
-			Ship1MyScr player = null;
-			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 			player.credits = player.credits + 5000;
 			dead = true;
 			Destroy(gameObject);
@@ -91,8 +88,7 @@ public class Ship3Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 5000;
 				dead = true;
 				Destroy(gameObject);

@@ -55,8 +55,7 @@ public class Ship4Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 1500;
 				Destroy(gameObject);
 			}
@@ -67,8 +66,7 @@ public class Ship4Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 1500;
 				Destroy(gameObject);
 			}
@@ -76,8 +74,7 @@ public class Ship4Scr : MonoBehaviour
 		if (col.gameObject.tag == "I")
 		{
 			Instantiate(boom, t.position, Quaternion.identity);
-			Ship1MyScr player = null;
-			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 			player.credits = player.credits + 1500;
 			Destroy(gameObject);
 		}
@@ -90,8 +87,7 @@ public class Ship4Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 1500;
 				Destroy(gameObject);
 			}

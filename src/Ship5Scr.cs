@@ -53,8 +53,7 @@ public class Ship5Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 3500;
 				Destroy(gameObject);
 			}
@@ -65,8 +64,7 @@ public class Ship5Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 3500;
 				Destroy(gameObject);
 			}
@@ -74,8 +72,7 @@ public class Ship5Scr : MonoBehaviour
 		if (col.gameObject.tag == "I")
 		{
 			Instantiate(boom, t.position, Quaternion.identity);
-			Ship1MyScr player = null;
-			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 			player.credits = player.credits + 3500;
 			Destroy(gameObject);
 		}
@@ -88,8 +85,7 @@ public class Ship5Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 3500;
 				Destroy(gameObject);
 			}

@@ -52,8 +52,7 @@ public class Ship6Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 4000;
 				dead = true;
 				Destroy(gameObject);
@@ -66,8 +65,7 @@ public class Ship6Scr : MonoBehaviour
 			if (hp <= 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 4000;
 				dead = true;
 				Destroy(gameObject);
@@ -76,8 +74,7 @@ public class Ship6Scr : MonoBehaviour
 		if (col.gameObject.tag == "I")
 		{
 			Instantiate(boom, t.position, Quaternion.identity);
-			Ship1MyScr player = null;
-			player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+			Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 			player.credits = player.credits + 4000;
 			dead = true;
 			Destroy(gameObject);
@@ -92,8 +89,7 @@ public class Ship6Scr : MonoBehaviour
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
-				Ship1MyScr player = null;
-				player = (Ship1MyScr)GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr));
+				Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 				player.credits = player.credits + 4000;
 				dead = true;
 				Destroy(gameObject);

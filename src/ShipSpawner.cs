@@ -114,11 +114,10 @@ public class ShipSpawner : MonoBehaviour
 	}
 	
 	public virtual void Load2Level () {
-		Ship1MyScr jj;
-		jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		// The player's current credits are saved together with the stage result before the level
 		// switch, because the ship object is gone after the load.
-		PlayerPrefs.SetInt("CREDITS", jj.credits);
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 6);
 		PlayerPrefs.SetInt("COMPLETE63",1);
 		// Flush to disk before loading so the progress is kept even if the next scene crashes.
@@ -147,9 +146,8 @@ public class ShipSpawner : MonoBehaviour
 	/// called.
 	/// </summary>
 	public virtual void EndShipCreating2 () {
-		Ship1MyScr jj;
-		jj = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
-		jj.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		Invoke("Load2Level", 1.5f);
 	}
 }

@@ -67,10 +67,9 @@ public class ShipSpawnerLevel11 : MonoBehaviour
 	
 	void Load2Level()
 	{
-		Ship1MyScr c;
-		c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		
-		PlayerPrefs.SetInt("CREDITS", c.credits);
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 1);
 		// COMPLETE11 marks level eleven done; LOCATION is set to 1 as in level one.
 		PlayerPrefs.SetInt("COMPLETE11", 1);
@@ -91,9 +90,8 @@ public class ShipSpawnerLevel11 : MonoBehaviour
 
 	void EndShipCreating2()
 	{
-		Ship1MyScr c;
-		c = GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr;
-		c.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 
 		Invoke("Load2Level",1.5f);
 	}

@@ -98,12 +98,11 @@ public class SpawnerBoss : MonoBehaviour
 	
 	public virtual void Load2Level()
 	{
-		Ship1MyScr myScr = default(Ship1MyScr);
-		myScr = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
+		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		// The boss reward of 100000 credits is added before saving, so it is part of the stored
 		// CREDITS value.
-		myScr.credits += 100000;
-		UnityEngine.PlayerPrefs.SetInt("CREDITS", myScr.credits);
+		player.credits += 100000;
+		UnityEngine.PlayerPrefs.SetInt("CREDITS", player.credits);
 		UnityEngine.PlayerPrefs.SetInt("LOCATION", 2);
 		UnityEngine.PlayerPrefs.SetInt("COMPLETE21", 1);
 		UnityEngine.PlayerPrefs.Save();
@@ -133,9 +132,8 @@ public class SpawnerBoss : MonoBehaviour
 	
 	public virtual void EndShipCreating2()
 	{
-		Ship1MyScr myScr0 = default(Ship1MyScr);
-		myScr0 = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
-		myScr0.Ending();
+		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		Invoke("Load2Level", ((float)(1.5)));
 	}
 }

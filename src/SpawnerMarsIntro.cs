@@ -129,18 +129,16 @@ public class SpawnerMarsIntro : MonoBehaviour
 			// frame, and without this step Ending and the scene load would be queued again on
 			// every call.
 			textcnt += 1;
-			Ship1MyScr ship1MyScr = default(Ship1MyScr);
-			ship1MyScr = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
-			ship1MyScr.Ending();
+			Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+			player.Ending();
 			Invoke("Load2Level", ((float)(1.5)));
 		}
 	}
 	
 	public virtual void Load2Level()
 	{
-		Ship1MyScr myScr = default(Ship1MyScr);
-		myScr = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
-		UnityEngine.PlayerPrefs.SetInt("CREDITS", myScr.credits);
+		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		UnityEngine.PlayerPrefs.SetInt("CREDITS", player.credits);
 		UnityEngine.PlayerPrefs.SetInt("LOCATION", 2);
 		UnityEngine.PlayerPrefs.SetInt("COMPLETE20", 1);
 		UnityEngine.PlayerPrefs.Save();

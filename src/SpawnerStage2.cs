@@ -95,9 +95,8 @@ public class SpawnerStage2 : MonoBehaviour
 	
 	public virtual void Load2Level()
 	{
-		Ship1MyScr myScr = default(Ship1MyScr);
-		myScr = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
-		UnityEngine.PlayerPrefs.SetInt("CREDITS", myScr.credits);
+		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		UnityEngine.PlayerPrefs.SetInt("CREDITS", player.credits);
 		UnityEngine.PlayerPrefs.SetInt("LOCATION", 1);
 		UnityEngine.PlayerPrefs.SetInt("COMPLETE13", 1);
 		UnityEngine.PlayerPrefs.Save();
@@ -116,9 +115,8 @@ public class SpawnerStage2 : MonoBehaviour
 	
 	public virtual void EndShipCreating2()
 	{
-		Ship1MyScr myScr0 = default(Ship1MyScr);
-		myScr0 = ((Ship1MyScr)(UnityEngine.GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr))));
-		myScr0.Ending();
+		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		Invoke("Load2Level", ((float)(1.5)));
 	}
 }

@@ -96,17 +96,15 @@ public class StoryWaveSpawner : MonoBehaviour {
 		// the scene load run only once.
 		if (textcnt == 5) {
 			textcnt++;
-			Ship1MyScr myScript ;
-			myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-			myScript.Ending ();
+			Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+			player.Ending ();
 			Invoke ( "Load2Level", 1.5f );
 		}
 	}
 
 	public virtual void Load2Level() {
-		Ship1MyScr myScript ;
-		myScript = (Ship1MyScr)GameObject.Find ( "Ship1My" ).GetComponent ( typeof ( Ship1MyScr ) );
-		PlayerPrefs.SetInt ( "CREDITS", myScript.credits );
+		Ship1MyScr player = GameObject.Find ( "Ship1My" ).GetComponent<Ship1MyScr> ();
+		PlayerPrefs.SetInt ( "CREDITS", player.credits );
 		PlayerPrefs.SetInt ( "LOCATION", 5 );
 		// This key is read again in EndShipCreating, so a replay of this location skips the story.
 		PlayerPrefs.SetInt ( "COMPLETE50", 1 );

@@ -363,9 +363,8 @@ public class WaveLevel : MonoBehaviour
 	/// </summary>
 	public virtual void Load2Level()
 	{
-		Ship1MyScr playerShip = null;
-		playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-		PlayerPrefs.SetInt("CREDITS", playerShip.credits);
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		PlayerPrefs.SetInt("CREDITS", player.credits);
 		PlayerPrefs.SetInt("LOCATION", 3);
 		PlayerPrefs.SetInt("COMPLETE33", 1);
 		PlayerPrefs.Save();
@@ -384,9 +383,8 @@ public class WaveLevel : MonoBehaviour
 
 	public virtual void EndShipCreating2()
 	{
-		Ship1MyScr playerShip = null;
-		playerShip = (Ship1MyScr)(GameObject.Find("Ship1My").GetComponent(typeof(Ship1MyScr)) as Ship1MyScr);
-		playerShip.Ending();
+		Ship1MyScr player = GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
+		player.Ending();
 		// Waits 1.5 seconds after Ending before the scene is saved and switched.
 		Invoke("Load2Level", 1.5f);
 	}
