@@ -15,7 +15,7 @@ public class Boss1Scr : MonoBehaviour
     private Collider l1c;
     private Collider l2c;
     private Collider l3c;
-    private Transform gg;
+    private Transform target;
 
     public virtual void  Start()
     {
@@ -30,7 +30,7 @@ public class Boss1Scr : MonoBehaviour
         l1c.enabled = false;
         l2c.enabled = false;
         l3c.enabled = false;
-        gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+        target = GameObject.Find("Ship1My").GetComponent<Transform>();
         // Integer Random.Range(5, 6) always returns 5, so each phase lasts exactly 5 seconds.
         Invoke("LaserOn", UnityEngine.Random.Range(5, 6));
     }
@@ -38,7 +38,7 @@ public class Boss1Scr : MonoBehaviour
     public virtual void  Update()
     {
         // Lerp with factor deltaTime*0.4 eases the boss toward the player's x; y and z stay fixed.
-        float newX = Mathf.Lerp(t.position.x, gg.position.x, Time.deltaTime * 0.4f);
+        float newX = Mathf.Lerp(t.position.x, target.position.x, Time.deltaTime * 0.4f);
         Vector3 and;
         t.position = and = new Vector3(newX, t.position.y, t.position.z);
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class Boss1gunScr : MonoBehaviour
 {
-    private Transform gg;
+    private Transform target;
     private Transform t;
     public Transform bullet;
     private int bulcnt;
@@ -21,14 +21,14 @@ public class Boss1gunScr : MonoBehaviour
 
     public virtual void  Start()
     {
-        gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+        target = GameObject.Find("Ship1My").GetComponent<Transform>();
         t = this.transform;
         InvokeRepeating("Shot", 5, 5);
     }
 
     public virtual void  Update()
     {
-        t.LookAt(gg);
+        t.LookAt(target);
     }
 
     public virtual void  Shot()

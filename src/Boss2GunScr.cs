@@ -12,7 +12,7 @@ public class Boss2GunScr : MonoBehaviour
     private int hp;
     public Transform boom;
     public Transform bullet;
-    private Transform gg;
+    private Transform target;
 
     public Boss2GunScr() {
         // Dies after 16 bullet hits, 6 laser hits or 4 plasma waves.
@@ -22,14 +22,14 @@ public class Boss2GunScr : MonoBehaviour
     public virtual void  Start()
     {
         t = this.transform;
-        gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+        target = GameObject.Find("Ship1My").GetComponent<Transform>();
 
         Invoke("Shot", UnityEngine.Random.Range(0.5f, 2));
     }
 
     public virtual void  Update()
     {
-        t.LookAt(gg);
+        t.LookAt(target);
     }
 
     public virtual void  OnCollisionEnter( Collision col  )

@@ -12,7 +12,7 @@ public class Boss3GunScr : MonoBehaviour
     private int hp;
     public Transform boom;
     public Transform bullet;
-    private Transform gg;
+    private Transform target;
     private Transform shield;
 
     public Boss3GunScr() {
@@ -22,7 +22,7 @@ public class Boss3GunScr : MonoBehaviour
     public virtual void  Start()
     {
         t = this.transform;
-        gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+        target = GameObject.Find("Ship1My").GetComponent<Transform>();
         // The shield is looked up by name, so the scene must contain an object named "shield" at
         // Start, or this line throws.
         shield = (Transform)GameObject.Find("shield").GetComponent(typeof(Transform));
@@ -33,7 +33,7 @@ public class Boss3GunScr : MonoBehaviour
 
     public virtual void  Update()
     {
-        t.LookAt(gg);
+        t.LookAt(target);
     }
 
     public virtual void  OnCollisionEnter( Collision col  )

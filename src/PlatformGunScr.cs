@@ -10,18 +10,18 @@ public class PlatformGunScr : MonoBehaviour
 	
 	public Transform boom;
 	public Transform bullet;
-	 Transform gg;
+	Transform target;
 	
 	public virtual void Start () {
 		t = transform;
 		// Requires an object named "Ship1My"; the turret aims at it every frame.
-		gg = GameObject.Find("Ship1My").GetComponent<Transform>();
+		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Fires a burst every 5 seconds, starting 5 seconds after spawn.
 		InvokeRepeating ("Shot", 5,5);
 	}
 	
 	public virtual void Update () {
-		t.LookAt(gg);
+		t.LookAt(target);
 	}
 	
 	public virtual void OnCollisionEnter (Collision col) {

@@ -6,7 +6,7 @@ public class Ship2EnemyScr : MonoBehaviour
 {
 	private Transform t;
 	private Rigidbody r;
-	private Transform gg;
+	private Transform target;
 	private float dstop;
 	public Transform boom;
 	public Transform bullet;
@@ -15,7 +15,7 @@ public class Ship2EnemyScr : MonoBehaviour
 	{
 		t = (Transform)gameObject.transform;
 		r = (Rigidbody)gameObject.rigidbody;
-		gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Despawn line: the world z at the bottom edge of the view, taken at a depth equal to the
 		// camera height, then 15 units further down so the ship is fully off screen before it
 		// goes.
@@ -28,7 +28,7 @@ public class Ship2EnemyScr : MonoBehaviour
 		t.position = new Vector3(t.position.x, t.position.y, t.position.z - Time.deltaTime * 20);
 		// Lerp by deltaTime closes about that fraction of the x gap each frame, so the ship eases
 		// toward the player's x without overshooting.
-		t.position = new Vector3(Mathf.Lerp(t.position.x, gg.position.x, Time.deltaTime), t.position.y, t.position.z);
+		t.position = new Vector3(Mathf.Lerp(t.position.x, target.position.x, Time.deltaTime), t.position.y, t.position.z);
 		if (t.position.z < dstop)
 		{
 			Destroy(gameObject);

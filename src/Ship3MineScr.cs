@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class Ship3MineScr : MonoBehaviour
 {
-	private Transform gg;
+	private Transform target;
 	private float rx;
 	private float ry;
 	private float rz;
@@ -13,7 +13,7 @@ public class Ship3MineScr : MonoBehaviour
 
 	public virtual void Start()
 	{
-		gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Integer overload of Range, so each spin rate is a whole number from 40 to 79 degrees per
 		// second.
 		rx = UnityEngine.Random.Range(40, 80);
@@ -25,7 +25,7 @@ public class Ship3MineScr : MonoBehaviour
 	{
 		// Moves a deltaTime*2 share of the remaining distance each frame, so the mine slows as it
 		// nears the player but keeps closing in.
-		t.position = Vector3.Lerp(t.position, gg.position, Time.deltaTime * 2);
+		t.position = Vector3.Lerp(t.position, target.position, Time.deltaTime * 2);
 		t.eulerAngles = new Vector3(t.eulerAngles.x + rx * Time.deltaTime, t.eulerAngles.y, t.eulerAngles.z);
 		t.eulerAngles = new Vector3(t.eulerAngles.x, t.eulerAngles.y + ry * Time.deltaTime, t.eulerAngles.z);
 		t.eulerAngles = new Vector3(t.eulerAngles.x, t.eulerAngles.y, t.eulerAngles.z + rz * Time.deltaTime);

@@ -6,7 +6,7 @@ public class Ship4Scr : MonoBehaviour
 {
 	private Transform t;
 	private float dstop;
-	private Transform gg;
+	private Transform target;
 	private int hp;
 	public Transform boom;
 	public Transform bullet;
@@ -21,7 +21,7 @@ public class Ship4Scr : MonoBehaviour
 	{
 		t = (Transform)gameObject.transform;
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, Camera.main.transform.position.y)).z - 15;
-		gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Integer Range gives 1..99, so 50 of 99 values give 1 and the rest -1, a near even split.
 		if (UnityEngine.Random.Range(1, 100) > 50)
 		{
@@ -41,7 +41,7 @@ public class Ship4Scr : MonoBehaviour
 		// the screen.
 		t.position = new Vector3(t.position.x - Time.deltaTime * 10 * dir, t.position.y, t.position.z);
 		// Facing the player each frame also aims the bullets, which take this rotation.
-		t.LookAt(gg);
+		t.LookAt(target);
 		if (t.position.z < dstop)
 		{
 			Destroy(gameObject);

@@ -5,7 +5,7 @@ using UnityEngine;
 public class Ship5Scr : MonoBehaviour
 {
 	private Transform t;
-	private Transform gg;
+	private Transform target;
 	private float dir;
 	private int hp;
 	public Transform boom;
@@ -19,7 +19,7 @@ public class Ship5Scr : MonoBehaviour
 	public virtual void Start()
 	{
 		t = (Transform)gameObject.transform;
-		gg = (Transform)GameObject.Find("Ship1My").GetComponent(typeof(Transform));
+		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		if (UnityEngine.Random.Range(1, 100) > 50)
 		{
 			dir = 1;
@@ -34,15 +34,15 @@ public class Ship5Scr : MonoBehaviour
 	{
 		// LookAt runs before RotateAround, so the ship faces the player, then the orbit turns it
 		// along with its position.
-		t.LookAt(gg);
+		t.LookAt(target);
 		// Orbits the player on the horizontal plane at 20 degrees per second, direction fixed by
 		// dir at spawn.
-		t.RotateAround(gg.position, Vector3.up, 20 * Time.deltaTime * dir);
+		t.RotateAround(target.position, Vector3.up, 20 * Time.deltaTime * dir);
 		// Beyond 35 units it also closes in at 30 units per second; inside that it only circles,
 		// with no despawn line.
-		if (Vector3.Distance(t.position, gg.position) > 35)
+		if (Vector3.Distance(t.position, target.position) > 35)
 		{
-			t.position = t.position + (gg.position - t.position).normalized * Time.deltaTime * 30;
+			t.position = t.position + (target.position - t.position).normalized * Time.deltaTime * 30;
 		}
 	}
 	public virtual void OnCollisionEnter(Collision col)
