@@ -14,7 +14,7 @@ public class AmbientShipSpawner : MonoBehaviour {
 	private float rstop;
 	private float ustop;
 	private float dstop;
-	private int textcnt=(int)0;	
+	private int textcnt=0;	
 	public GUIStyle GuiStyle;
 	private bool sc=true;
 	private int where6ship;
@@ -49,9 +49,7 @@ public class AmbientShipSpawner : MonoBehaviour {
 	public virtual void  CreateShip3 (){
 		if (!sc) return;
 		Instantiate(ShipPrefab3,new Vector3(Random.Range(lstop,rstop),0,ustop+5),Quaternion.Euler(0,180,0));
-		// The cast to float uses the float overload, so delays here are not limited to whole
-		// seconds, unlike the other chains.
-		Invoke("CreateShip3", (float)Random.Range(10,30));
+		Invoke("CreateShip3", Random.Range(10,30));
 	}
 	public virtual void  CreateShip4 (){
 		if (!sc) return;

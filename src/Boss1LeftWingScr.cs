@@ -26,9 +26,9 @@ public class Boss1LeftWingScr : MonoBehaviour
     {
         // Scene objects are looked up by exact name; a renamed object makes Find return null and
         // this line throws.
-        leftcorpus = (Transform)GameObject.Find("leftcorpus").GetComponent(typeof(Transform));
-        leftgun = (Transform)GameObject.Find("leftgun").GetComponent(typeof(Transform));
-        leftlaser = (Transform)GameObject.Find("llaser").GetComponent(typeof(Transform));
+        leftcorpus = GameObject.Find("leftcorpus").GetComponent<Transform>();
+        leftgun = GameObject.Find("leftgun").GetComponent<Transform>();
+        leftlaser = GameObject.Find("llaser").GetComponent<Transform>();
         t = this.transform;
     }
 
@@ -44,7 +44,7 @@ public class Boss1LeftWingScr : MonoBehaviour
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
                 // The gun may already be destroyed by its own hp, so it is checked before
                 // destroying; the hull and laser are assumed to still exist.
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }
@@ -56,7 +56,7 @@ public class Boss1LeftWingScr : MonoBehaviour
                 UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }
@@ -72,7 +72,7 @@ public class Boss1LeftWingScr : MonoBehaviour
                 UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }

@@ -24,9 +24,9 @@ public class Boss1RightWingScr : MonoBehaviour
     public virtual void  Start()
     {
         // These are right-side objects, even though the fields keep the left* names.
-        leftcorpus = (Transform)GameObject.Find("rightcorpus").GetComponent(typeof(Transform));
-        leftgun = (Transform)GameObject.Find("rightgun").GetComponent(typeof(Transform));
-        leftlaser = (Transform)GameObject.Find("rlaser").GetComponent(typeof(Transform));
+        leftcorpus = GameObject.Find("rightcorpus").GetComponent<Transform>();
+        leftgun = GameObject.Find("rightgun").GetComponent<Transform>();
+        leftlaser = GameObject.Find("rlaser").GetComponent<Transform>();
         t = this.transform;
     }
 
@@ -41,7 +41,7 @@ public class Boss1RightWingScr : MonoBehaviour
                 UnityEngine.Object.Destroy(this.gameObject);
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
                 // The gun may have been destroyed already by its own hp, so it is checked first.
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }
@@ -53,7 +53,7 @@ public class Boss1RightWingScr : MonoBehaviour
                 UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }
@@ -69,7 +69,7 @@ public class Boss1RightWingScr : MonoBehaviour
                 UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
                 UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if ((bool)leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
+                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
                 UnityEngine.Object.Destroy(leftlaser.gameObject);
             }
         }

@@ -20,12 +20,12 @@ public class Boss1Scr : MonoBehaviour
     public virtual void  Start()
     {
         t = this.transform;
-        l1ps = (ParticleSystem)GameObject.Find("llaser").GetComponent(typeof(ParticleSystem));
-        l2ps = (ParticleSystem)GameObject.Find("mlaser").GetComponent(typeof(ParticleSystem));
-        l3ps = (ParticleSystem)GameObject.Find("rlaser").GetComponent(typeof(ParticleSystem));
-        l1c = (Collider)GameObject.Find("llaser").GetComponent(typeof(Collider));
-        l2c = (Collider)GameObject.Find("mlaser").GetComponent(typeof(Collider));
-        l3c = (Collider)GameObject.Find("rlaser").GetComponent(typeof(Collider));
+        l1ps = GameObject.Find("llaser").GetComponent<ParticleSystem>();
+        l2ps = GameObject.Find("mlaser").GetComponent<ParticleSystem>();
+        l3ps = GameObject.Find("rlaser").GetComponent<ParticleSystem>();
+        l1c = GameObject.Find("llaser").GetComponent<Collider>();
+        l2c = GameObject.Find("mlaser").GetComponent<Collider>();
+        l3c = GameObject.Find("rlaser").GetComponent<Collider>();
         // Laser colliders start off, so the lasers do no damage until the first LaserOn.
         l1c.enabled = false;
         l2c.enabled = false;
@@ -46,12 +46,12 @@ public class Boss1Scr : MonoBehaviour
     public virtual void  LaserOn()
     {
         // Each laser is checked because a destroyed wing also destroys its laser.
-        if ((bool)l1ps) l1ps.Play();
-        if ((bool)l2ps) l2ps.Play();
-        if ((bool)l3ps) l3ps.Play();
-        if ((bool)l1c) l1c.enabled = true;
-        if ((bool)l2c) l2c.enabled = true;
-        if ((bool)l3c) l3c.enabled = true;
+        if (l1ps) l1ps.Play();
+        if (l2ps) l2ps.Play();
+        if (l3ps) l3ps.Play();
+        if (l1c) l1c.enabled = true;
+        if (l2c) l2c.enabled = true;
+        if (l3c) l3c.enabled = true;
         // LaserOn and LaserOff schedule each other, so the cycle runs until this object is
         // destroyed.
         Invoke("LaserOff", UnityEngine.Random.Range(5, 6));
@@ -59,12 +59,12 @@ public class Boss1Scr : MonoBehaviour
 
     public virtual void  LaserOff()
     {
-        if ((bool)l1ps) l1ps.Stop();
-        if ((bool)l2ps) l2ps.Stop();
-        if ((bool)l3ps) l3ps.Stop();
-        if ((bool)l1c) l1c.enabled = false;
-        if ((bool)l2c) l2c.enabled = false;
-        if ((bool)l3c) l3c.enabled = false;
+        if (l1ps) l1ps.Stop();
+        if (l2ps) l2ps.Stop();
+        if (l3ps) l3ps.Stop();
+        if (l1c) l1c.enabled = false;
+        if (l2c) l2c.enabled = false;
+        if (l3c) l3c.enabled = false;
         Invoke("LaserOn", UnityEngine.Random.Range(5, 6));
     }
 }

@@ -21,7 +21,7 @@ public class Boss2MainScr : MonoBehaviour
     {
         // Unity's bool conversion is false for a destroyed object, so the core becomes open to
         // damage once the shield is destroyed.
-        if ((bool)shield) return;
+        if (shield) return;
         if (col.gameObject.tag == "mybullet") {
             hp--;
             if (hp < 0) {
@@ -46,7 +46,7 @@ public class Boss2MainScr : MonoBehaviour
 
     public virtual void  OnTriggerEnter( Collider col  )
     {
-        if ((bool)shield) return;
+        if (shield) return;
         if (col.gameObject.tag == "plasmawave") {
             hp -= 5;
             if (hp < 0) {

@@ -25,7 +25,7 @@ public class Boss3GunScr : MonoBehaviour
         target = GameObject.Find("Ship1My").GetComponent<Transform>();
         // The shield is looked up by name, so the scene must contain an object named "shield" at
         // Start, or this line throws.
-        shield = (Transform)GameObject.Find("shield").GetComponent(typeof(Transform));
+        shield = GameObject.Find("shield").GetComponent<Transform>();
 
         // First shot after 4 to 8 seconds, because the integer Random.Range excludes 9.
         Invoke("Shot", UnityEngine.Random.Range(4, 9));
@@ -40,7 +40,7 @@ public class Boss3GunScr : MonoBehaviour
     {
         // Every hit is ignored until the shield is destroyed, and this check includes "I"
         // collisions.
-        if ((bool)shield) return;
+        if (shield) return;
         if (col.gameObject.tag == "mybullet") {
             hp--;
             if (hp < 0) {
@@ -72,7 +72,7 @@ public class Boss3GunScr : MonoBehaviour
 
     public virtual void  OnTriggerEnter( Collider col  )
     {
-        if ((bool)shield) return;
+        if (shield) return;
         if (col.gameObject.tag == "plasmawave") {
             hp -= 5;
             if (hp < 0) {

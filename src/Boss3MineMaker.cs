@@ -16,7 +16,7 @@ public class Boss3MineMaker : MonoBehaviour
 	{
 		// Looked up once, so the boss stays immune until that object is destroyed; Unity's null
 		// check on a destroyed Transform is what lifts the immunity.
-		shield = GameObject.Find("shield").GetComponent(typeof(Transform)) as Transform;
+		shield = GameObject.Find("shield").GetComponent<Transform>();
 		t = transform;
 
 		InvokeRepeating("CreateMine", 4, 2);

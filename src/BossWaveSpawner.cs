@@ -31,7 +31,7 @@ public class BossWaveSpawner : MonoBehaviour {
 		dstop = Camera.main.ViewportToWorldPoint ( new Vector3 ( 0, 0, Camera.main.transform.position.y ) ).z - 5;
 		// A scene object named "boss2" must exist when the wave starts, or this line throws and no
 		// timers get scheduled.
-		boss = (Transform)GameObject.Find ( "boss2" ).GetComponent ( typeof ( Transform ) );
+		boss = GameObject.Find ( "boss2" ).GetComponent<Transform> ();
 		// Polls once a second until the boss is destroyed; IsBoss ends the wave.
 		InvokeRepeating ( "IsBoss", 0, 1 );
 		// The integer Random.Range excludes its maximum, so this first delay is 3 or 4 seconds.

@@ -13,7 +13,7 @@ public class Bullet1EnemyScr : MonoBehaviour
 	void Start () 
 	{
 		t = transform;
-		r = renderer as Renderer;
+		r = renderer;
 		// The first check waits 1 second so the bullet can enter view before visibility is tested.
 		InvokeRepeating("ISvisible", 1, 1);
 	}

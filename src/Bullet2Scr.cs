@@ -12,7 +12,7 @@ public class Bullet2Scr : MonoBehaviour
 	void Start () 
 	{
 		t = transform;
-		r = renderer as Renderer;
+		r = renderer;
 		// Visibility is checked each second; an off-screen shot is destroyed.
 		InvokeRepeating("ISvisible", 1, 1);
 	}

@@ -12,7 +12,7 @@ public class Bullet3MyScr : MonoBehaviour
 	void Start () 
 	{
 		t = transform;
-		r = renderer as Renderer;
+		r = renderer;
 		// Checked once per second from the first second on; off-screen shots are removed.
 		InvokeRepeating("ISvisible", 1, 1);
 	}

@@ -13,7 +13,7 @@ public class Bullet4Scr : MonoBehaviour
 	void Start () 
 	{
 		t = transform;
-		r = renderer as Renderer;
+		r = renderer;
 		// The first check comes after one second, which gives the shot time to become visible.
 		InvokeRepeating("ISvisible", 1, 1);
 	}

@@ -12,7 +12,7 @@ public class BulletScr : MonoBehaviour
 	void Start () 
 	{
 		t = transform;
-		r = renderer as Renderer;
+		r = renderer;
 		// The 1-second delay keeps a shot spawned off-screen from being removed before it appears.
 		InvokeRepeating("ISvisible", 1, 1);
 	}

@@ -11,7 +11,7 @@ public class ExpVolScr : MonoBehaviour
 	public virtual void Start ()
 	{
 		// Needs a "Music" object carrying MusicScr in the scene, else this throws.
-		volum=(MusicScr) GameObject.Find("Music").GetComponent(typeof(MusicScr));
+		volum=GameObject.Find("Music").GetComponent<MusicScr>();
 		audio.volume=volum.SoundVolume;
 		audio.Play();
 	}

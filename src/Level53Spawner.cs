@@ -14,7 +14,7 @@ public class Level53Spawner : MonoBehaviour {
 	private float rstop;
 	private float ustop;
 	private float dstop;
-	private int textcnt=(int)0;	
+	private int textcnt=0;	
 	public GUIStyle GuiStyle;
 	private bool sc=true;
 	private int where6ship;
@@ -30,7 +30,7 @@ public class Level53Spawner : MonoBehaviour {
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3 (0, 0,Camera.main.transform.position.y)).z-5;
 		// After 100 seconds, spawning stops and the ending sequence starts. Only ships 2 and 5 are
 		// started here; the other CreateShip methods run only if something else calls them.
-		Invoke("EndShipCreating",(int)100);
+		Invoke("EndShipCreating",100);
 		Invoke("CreateShip2", Random.Range(0.5F,1));
 		Invoke("CreateShip5", Random.Range(1,2));
 	}
@@ -115,7 +115,7 @@ public class Level53Spawner : MonoBehaviour {
 		CancelInvoke("CreateShip7");
 		CancelInvoke("CreateShip8");
 		// The 10-second pause lets ships already on screen play out before the ending.
-		Invoke("EndShipCreating2",(int)10);
+		Invoke("EndShipCreating2",10);
 	}
 	/// <summary>
 	/// Looks up the player object by name, so a ship named "Ship1My" with Ship1MyScr must still

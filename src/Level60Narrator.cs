@@ -13,7 +13,7 @@ public class Level60Narrator : MonoBehaviour {
 	private float rstop;
 	private float ustop;
 	private float dstop;
-	private int textcnt=(int)0;	
+	private int textcnt=0;	
 	public GUIStyle GuiStyle;
 	private bool sc=true;
 	private int where6ship;
@@ -25,7 +25,7 @@ public class Level60Narrator : MonoBehaviour {
 		ustop = Camera.main.ViewportToWorldPoint(new Vector3 (0, 1,Camera.main.transform.position.y)).z+5;
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3 (0, 0,Camera.main.transform.position.y)).z-5;
 		// Spawning here lasts 60 seconds. After that, the story text takes over the level.
-		Invoke("EndShipCreating",(int)60);
+		Invoke("EndShipCreating",60);
 		// Only ships 3 and 7 are started. Their other spawners are never scheduled from this
 		// class.
 		Invoke("CreateShip3", Random.Range(5,6));
@@ -40,9 +40,7 @@ public class Level60Narrator : MonoBehaviour {
 	public virtual void  CreateShip3 (){
 		if (!sc) return;
 		Instantiate(ShipPrefab3,new Vector3(Random.Range(lstop,rstop),0,ustop+5),Quaternion.Euler(0,180,0));
-		// The cast to float calls the float overload, so the delay can be anywhere from 5 to 6
-		// seconds, not just whole seconds.
-		Invoke("CreateShip3", (float)Random.Range(5,6));
+		Invoke("CreateShip3", Random.Range(5,6));
 	}
 	public virtual void  CreateShip4 (){
 		if (!sc) return;
@@ -73,7 +71,7 @@ public class Level60Narrator : MonoBehaviour {
 	public virtual void  CreateShip7 (){
 		if (!sc) return;
 		Instantiate(ShipPrefab7,new Vector3(Random.Range(-40,60),-10,ustop+100),Quaternion.Euler(0,0,0));
-		Invoke("CreateShip7", (float)Random.Range(15,16));
+		Invoke("CreateShip7", Random.Range(15,16));
 	}
 	
 	/// <summary>

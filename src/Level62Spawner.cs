@@ -14,7 +14,7 @@ public class Level62Spawner : MonoBehaviour {
 	private float rstop;
 	private float ustop;
 	private float dstop;
-	private int textcnt=(int)0;	
+	private int textcnt=0;	
 	public GUIStyle GuiStyle;
 	private bool sc=true;
 	private int where6ship;
@@ -27,7 +27,7 @@ public class Level62Spawner : MonoBehaviour {
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3 (0, 0,Camera.main.transform.position.y)).z-5;
 		// Spawning runs for 150 seconds. The three ship 8 spawns at 20, 80 and 120 seconds all
 		// fall inside that window.
-		Invoke("EndShipCreating",(int)150);
+		Invoke("EndShipCreating",150);
 		Invoke("CreateShip2", Random.Range(3,6));
 		Invoke("CreateShip7", Random.Range(15,20));
 		// These three calls run at set times because CreateShip8 does not schedule itself again.

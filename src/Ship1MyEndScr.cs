@@ -20,15 +20,15 @@ public class Ship1MyEndScr : MonoBehaviour {
 	private AudioSource volum;
 	
 	void Start () {
-		ps=GetComponent(typeof(ParticleSystem)) as ParticleSystem;
+		ps=GetComponent<ParticleSystem>();
 		// sharedMaterial is the asset itself, so alpha changes here affect every renderer using it
 		// and can outlive play mode in the editor.
-		hidequad=(GameObject.Find("hidequad").GetComponent(typeof(Renderer)) as Renderer).sharedMaterial;
+		hidequad=GameObject.Find("hidequad").GetComponent<Renderer>().sharedMaterial;
 		Color hideColor=hidequad.color;
 		hideColor.a=1;
 		hidequad.color=hideColor;
-		lt=GameObject.Find("Directional light").GetComponent(typeof(Light)) as Light;
-		volum=GameObject.Find("Music").GetComponent(typeof(AudioSource)) as AudioSource;
+		lt=GameObject.Find("Directional light").GetComponent<Light>();
+		volum=GameObject.Find("Music").GetComponent<AudioSource>();
 		Application.targetFrameRate=60;
 		Screen.showCursor=false;
 		// The two timers run separately, so the gates appear 6 seconds after the particles start.

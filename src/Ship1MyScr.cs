@@ -148,7 +148,7 @@ public class Ship1MyScr : MonoBehaviour{
 		shieldsndt=(Transform)Instantiate(shieldSoundPrefab, transform.position, Quaternion.identity);
 		shieldsndt.parent=transform;
 		shieldsnd=shieldsndt.audio;
-		volum=(MusicScr)GameObject.Find("Music").GetComponent(typeof(MusicScr));
+		volum=GameObject.Find("Music").GetComponent<MusicScr>();
 		MusicVol=PlayerPrefs.GetFloat("MUSV");
 		SFXVol=PlayerPrefs.GetFloat("SFXV");
 		VScurPos=QualitySettings.vSyncCount;
@@ -165,7 +165,7 @@ public class Ship1MyScr : MonoBehaviour{
 					break;
 				}
 		}
-		music=(AudioSource)GameObject.Find("Music").GetComponent(typeof(AudioSource));
+		music=GameObject.Find("Music").GetComponent<AudioSource>();
 		// lev1 stays true until COMPLETE10 has been stored as 1 or more; it decides which scene a
 		// death loads.
 		if(PlayerPrefs.GetInt("COMPLETE10")<1)lev1=true;

@@ -13,8 +13,8 @@ public class Ship2EnemyScr : MonoBehaviour
 
 	public virtual void Start()
 	{
-		t = (Transform)gameObject.transform;
-		r = (Rigidbody)gameObject.rigidbody;
+		t = gameObject.transform;
+		r = gameObject.rigidbody;
 		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Despawn line: the world z at the bottom edge of the view, taken at a depth equal to the
 		// camera height, then 15 units further down so the ship is fully off screen before it

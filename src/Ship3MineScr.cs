@@ -19,7 +19,7 @@ public class Ship3MineScr : MonoBehaviour
 		rx = UnityEngine.Random.Range(40, 80);
 		ry = UnityEngine.Random.Range(40, 80);
 		rz = UnityEngine.Random.Range(40, 80);
-		t = (Transform)gameObject.transform;
+		t = gameObject.transform;
 	}
 	public virtual void Update()
 	{

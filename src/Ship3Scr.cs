@@ -19,7 +19,7 @@ public class Ship3Scr : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		t = (Transform)gameObject.transform;
+		t = gameObject.transform;
 		// Despawn line: 15 units past the bottom edge of the view at camera depth.
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, Camera.main.transform.position.y)).z - 15;
 		// First mine after 4 seconds, then every 4 seconds.
@@ -56,7 +56,7 @@ public class Ship3Scr : MonoBehaviour
 		}
 		if (col.gameObject.tag == "laser")
 		{
-			hp = System.Convert.ToInt32(hp - 3);
+			hp -= 3;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
@@ -84,7 +84,7 @@ public class Ship3Scr : MonoBehaviour
 		if (dead) return;
 		if (col.gameObject.tag == "plasmawave")
 		{
-			hp = System.Convert.ToInt32(hp - 5);
+			hp -= 5;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);

@@ -19,7 +19,7 @@ public class Ship4Scr : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		t = (Transform)gameObject.transform;
+		t = gameObject.transform;
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, Camera.main.transform.position.y)).z - 15;
 		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		// Integer Range gives 1..99, so 50 of 99 values give 1 and the rest -1, a near even split.
@@ -62,7 +62,7 @@ public class Ship4Scr : MonoBehaviour
 		}
 		if (col.gameObject.tag == "laser")
 		{
-			hp = System.Convert.ToInt32(hp - 3);
+			hp -= 3;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
@@ -83,7 +83,7 @@ public class Ship4Scr : MonoBehaviour
 	{
 		if (col.gameObject.tag == "plasmawave")
 		{
-			hp = System.Convert.ToInt32(hp - 5);
+			hp -= 5;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);

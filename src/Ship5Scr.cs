@@ -18,7 +18,7 @@ public class Ship5Scr : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		t = (Transform)gameObject.transform;
+		t = gameObject.transform;
 		target = GameObject.Find("Ship1My").GetComponent<Transform>();
 		if (UnityEngine.Random.Range(1, 100) > 50)
 		{
@@ -60,7 +60,7 @@ public class Ship5Scr : MonoBehaviour
 		}
 		if (col.gameObject.tag == "laser")
 		{
-			hp = System.Convert.ToInt32(hp - 3);
+			hp -= 3;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);
@@ -81,7 +81,7 @@ public class Ship5Scr : MonoBehaviour
 	{
 		if (col.gameObject.tag == "plasmawave")
 		{
-			hp = System.Convert.ToInt32(hp - 5);
+			hp -= 5;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);

@@ -19,7 +19,7 @@ public class Ship6Scr : MonoBehaviour
 	}
 	public virtual void Start()
 	{
-		t = (Transform)gameObject.transform;
+		t = gameObject.transform;
 		if (UnityEngine.Random.Range(1, 100) > 50)
 		{
 			dir = 1;
@@ -60,7 +60,7 @@ public class Ship6Scr : MonoBehaviour
 		}
 		if (col.gameObject.tag == "laser")
 		{
-			hp = System.Convert.ToInt32(hp - 3);
+			hp -= 3;
 			// Down to 0 is enough here, so one laser hit kills it at full health.
 			if (hp <= 0)
 			{
@@ -85,7 +85,7 @@ public class Ship6Scr : MonoBehaviour
 		if (dead) return;
 		if (col.gameObject.tag == "plasmawave")
 		{
-			hp = System.Convert.ToInt32(hp - 5);
+			hp -= 5;
 			if (hp < 0)
 			{
 				Instantiate(boom, t.position, Quaternion.identity);

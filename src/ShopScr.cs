@@ -196,54 +196,54 @@ public class ShopScr : MonoBehaviour
 		h5 = PlayerPrefs.GetInt("STORAGECELL5");
 		h6 = PlayerPrefs.GetInt("STORAGECELL6");
 		
-		gun1sp = (Transform) GameObject.Find("gun1shopplane").GetComponent(typeof(Transform));
-		gun2sp = (Transform) GameObject.Find("gun2shopplane").GetComponent(typeof(Transform));
-		highradiusdefeatgunshopplane = (Transform) GameObject.Find("highradiusdefeatgunshopplane").GetComponent(typeof(Transform));
-		highrapiddoublegunshopplane = (Transform) GameObject.Find("highrapiddoublegunshopplane").GetComponent(typeof(Transform));
-		largeenergyshopplane = (Transform) GameObject.Find("largeenergyshopplane").GetComponent(typeof(Transform));
-		largeregeneratorshopplane = (Transform) GameObject.Find("largeregeneratorshopplane").GetComponent(typeof(Transform));
-		largeshieldshopplane = (Transform) GameObject.Find("largeshieldshopplane").GetComponent(typeof(Transform));
-		largespincshopplane = (Transform) GameObject.Find("largespincshopplane").GetComponent(typeof(Transform));
-		laserdoublegunshopplane = (Transform) GameObject.Find("laserdoublegunshopplane").GetComponent(typeof(Transform));
-		lasergunshopplane = (Transform) GameObject.Find("lasergunshopplane").GetComponent(typeof(Transform));
-		mediumenergyshopplane = (Transform) GameObject.Find("mediumenergyshopplane").GetComponent(typeof(Transform));
-		mediumshieldshopplane = (Transform) GameObject.Find("mediumshieldshopplane").GetComponent(typeof(Transform));
-		mediumspincshopplane = (Transform) GameObject.Find("mediumspincshopplane").GetComponent(typeof(Transform));
-		permanentshieldshopplane = (Transform) GameObject.Find("permanentshieldshopplane").GetComponent(typeof(Transform));
-		plasmawaveshopplane = (Transform) GameObject.Find("plasmawaveshopplane").GetComponent(typeof(Transform));
-		smallenergyshopplane = (Transform) GameObject.Find("smallenergyshopplane").GetComponent(typeof(Transform));
-		smallregeneratorshopplane = (Transform) GameObject.Find("smallregeneratorshopplane").GetComponent(typeof(Transform));
-		smallshieldshopplane = (Transform) GameObject.Find("smallshieldshopplane").GetComponent(typeof(Transform));
-		smallspincshopplane = (Transform) GameObject.Find("smallspincshopplane").GetComponent(typeof(Transform));
-		warpenginemoduleshopplane = (Transform) GameObject.Find("warpenginemoduleshopplane").GetComponent(typeof(Transform));
-		warpshieldshopplane = (Transform) GameObject.Find("warpshieldshopplane").GetComponent(typeof(Transform));
+		gun1sp = GameObject.Find("gun1shopplane").GetComponent<Transform>();
+		gun2sp = GameObject.Find("gun2shopplane").GetComponent<Transform>();
+		highradiusdefeatgunshopplane = GameObject.Find("highradiusdefeatgunshopplane").GetComponent<Transform>();
+		highrapiddoublegunshopplane = GameObject.Find("highrapiddoublegunshopplane").GetComponent<Transform>();
+		largeenergyshopplane = GameObject.Find("largeenergyshopplane").GetComponent<Transform>();
+		largeregeneratorshopplane = GameObject.Find("largeregeneratorshopplane").GetComponent<Transform>();
+		largeshieldshopplane = GameObject.Find("largeshieldshopplane").GetComponent<Transform>();
+		largespincshopplane = GameObject.Find("largespincshopplane").GetComponent<Transform>();
+		laserdoublegunshopplane = GameObject.Find("laserdoublegunshopplane").GetComponent<Transform>();
+		lasergunshopplane = GameObject.Find("lasergunshopplane").GetComponent<Transform>();
+		mediumenergyshopplane = GameObject.Find("mediumenergyshopplane").GetComponent<Transform>();
+		mediumshieldshopplane = GameObject.Find("mediumshieldshopplane").GetComponent<Transform>();
+		mediumspincshopplane = GameObject.Find("mediumspincshopplane").GetComponent<Transform>();
+		permanentshieldshopplane = GameObject.Find("permanentshieldshopplane").GetComponent<Transform>();
+		plasmawaveshopplane = GameObject.Find("plasmawaveshopplane").GetComponent<Transform>();
+		smallenergyshopplane = GameObject.Find("smallenergyshopplane").GetComponent<Transform>();
+		smallregeneratorshopplane = GameObject.Find("smallregeneratorshopplane").GetComponent<Transform>();
+		smallshieldshopplane = GameObject.Find("smallshieldshopplane").GetComponent<Transform>();
+		smallspincshopplane = GameObject.Find("smallspincshopplane").GetComponent<Transform>();
+		warpenginemoduleshopplane = GameObject.Find("warpenginemoduleshopplane").GetComponent<Transform>();
+		warpshieldshopplane = GameObject.Find("warpshieldshopplane").GetComponent<Transform>();
 		
-		w1s = (Transform) GameObject.Find("weapon1").GetComponent(typeof(Transform));
-		w2s = (Transform) GameObject.Find("weapon2").GetComponent(typeof(Transform));
-		s1s = (Transform) GameObject.Find("special1").GetComponent(typeof(Transform));
-		s2s = (Transform) GameObject.Find("special2").GetComponent(typeof(Transform));
-		e1s = (Transform) GameObject.Find("engine1").GetComponent(typeof(Transform));
-		e2s = (Transform) GameObject.Find("engine2").GetComponent(typeof(Transform));
-		e3s = (Transform) GameObject.Find("engine3").GetComponent(typeof(Transform));
-		e4s = (Transform) GameObject.Find("engine4").GetComponent(typeof(Transform));
-		h1s = (Transform) GameObject.Find("storage1").GetComponent(typeof(Transform));
-		h2s = (Transform) GameObject.Find("storage2").GetComponent(typeof(Transform));
-		h3s = (Transform) GameObject.Find("storage3").GetComponent(typeof(Transform));
-		h4s = (Transform) GameObject.Find("storage4").GetComponent(typeof(Transform));
-		h5s = (Transform) GameObject.Find("storage5").GetComponent(typeof(Transform));
-		h6s = (Transform) GameObject.Find("storage6").GetComponent(typeof(Transform));
-		m1s = (Transform) GameObject.Find("shop1").GetComponent(typeof(Transform));
-		m2s = (Transform) GameObject.Find("shop2").GetComponent(typeof(Transform));
-		m3s = (Transform) GameObject.Find("shop3").GetComponent(typeof(Transform));
-		m4s = (Transform) GameObject.Find("shop4").GetComponent(typeof(Transform));
-		m5s = (Transform) GameObject.Find("shop5").GetComponent(typeof(Transform));
-		m6s = (Transform) GameObject.Find("shop6").GetComponent(typeof(Transform));
-		m7s = (Transform) GameObject.Find("shop7").GetComponent(typeof(Transform));
+		w1s = GameObject.Find("weapon1").GetComponent<Transform>();
+		w2s = GameObject.Find("weapon2").GetComponent<Transform>();
+		s1s = GameObject.Find("special1").GetComponent<Transform>();
+		s2s = GameObject.Find("special2").GetComponent<Transform>();
+		e1s = GameObject.Find("engine1").GetComponent<Transform>();
+		e2s = GameObject.Find("engine2").GetComponent<Transform>();
+		e3s = GameObject.Find("engine3").GetComponent<Transform>();
+		e4s = GameObject.Find("engine4").GetComponent<Transform>();
+		h1s = GameObject.Find("storage1").GetComponent<Transform>();
+		h2s = GameObject.Find("storage2").GetComponent<Transform>();
+		h3s = GameObject.Find("storage3").GetComponent<Transform>();
+		h4s = GameObject.Find("storage4").GetComponent<Transform>();
+		h5s = GameObject.Find("storage5").GetComponent<Transform>();
+		h6s = GameObject.Find("storage6").GetComponent<Transform>();
+		m1s = GameObject.Find("shop1").GetComponent<Transform>();
+		m2s = GameObject.Find("shop2").GetComponent<Transform>();
+		m3s = GameObject.Find("shop3").GetComponent<Transform>();
+		m4s = GameObject.Find("shop4").GetComponent<Transform>();
+		m5s = GameObject.Find("shop5").GetComponent<Transform>();
+		m6s = GameObject.Find("shop6").GetComponent<Transform>();
+		m7s = GameObject.Find("shop7").GetComponent<Transform>();
 		
-		nullgo = (Transform) GameObject.Find("nullgo").GetComponent(typeof(Transform));
+		nullgo = GameObject.Find("nullgo").GetComponent<Transform>();
 		
-		lamp = (Light) GameObject.Find("lamp").GetComponent(typeof(Light));
-		errtext = (Renderer) GameObject.Find("errtext").GetComponent(typeof(Renderer));
+		lamp = GameObject.Find("lamp").GetComponent<Light>();
+		errtext = GameObject.Find("errtext").GetComponent<Renderer>();
 		
 		
 		// The system cursor is hidden because OnGUI draws its own cursor texture every frame.
@@ -251,24 +251,24 @@ public class ShopScr : MonoBehaviour
 
 		camt = Camera.main.transform;
 		
-		info = (TextMesh) GameObject.Find("info").GetComponent(typeof(TextMesh));
+		info = GameObject.Find("info").GetComponent<TextMesh>();
 		info.text = string.Empty;
 		
 		// This uses sharedMaterial, so the alpha change applies to the material asset shared by
 		// every renderer that uses it.
-		hidequad = ((Renderer) GameObject.Find("hidequad").GetComponent(typeof(Renderer))).sharedMaterial;
+		hidequad = GameObject.Find("hidequad").GetComponent<Renderer>().sharedMaterial;
 		Color hidequadColor = hidequad.color;
 		hidequadColor.a = 1.0F;
 		hidequad.color = hidequadColor;
 		
 		credits = PlayerPrefs.GetInt("CREDITS");
 		
-		credtext = (TextMesh) GameObject.Find("credtext").GetComponent(typeof(TextMesh));
+		credtext = GameObject.Find("credtext").GetComponent<TextMesh>();
 		credtext.text = "CREDITS: "+ credits;
 		
 		location = PlayerPrefs.GetInt("LOCATION");
 		
-		planet = ((Renderer) GameObject.Find("planet").GetComponent(typeof(Renderer))).sharedMaterial;
+		planet = GameObject.Find("planet").GetComponent<Renderer>().sharedMaterial;
 		
 		if (location == 1)
 			planet.mainTexture = PlanetTexture1;
@@ -1934,7 +1934,7 @@ public class ShopScr : MonoBehaviour
 		else 
 			PlayerPrefs.SetInt("STORAGECELL6", 0);
 		
-		PlayerPrefs.SetInt("CREDITS", (int) credits);
+		PlayerPrefs.SetInt("CREDITS", credits);
 		
 		PlayerPrefs.Save();
 		

@@ -37,11 +37,11 @@ public class SpawnerBoss : MonoBehaviour
 		rstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(1, 0, UnityEngine.Camera.main.transform.position.y)).x - 5;
 		ustop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 1, UnityEngine.Camera.main.transform.position.y)).z + 5;
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
-		Invoke("EndShipCreating", ((float)(30)));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(1, 2))));
+		Invoke("EndShipCreating", 30);
+		Invoke("CreateShip2", UnityEngine.Random.Range(1, 2));
 		// A GameObject named boss1 must exist when the stage starts, or Find returns null and this
 		// line throws.
-		boss = ((Transform)(UnityEngine.GameObject.Find("boss1").GetComponent(typeof(Transform))));
+		boss = UnityEngine.GameObject.Find("boss1").GetComponent<Transform>();
 		bossstartPos = boss.position;
 	}
 	
@@ -61,9 +61,9 @@ public class SpawnerBoss : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
 		// Range(1, 2) on ints always gives 1, so a type 2 ship spawns every second.
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(1, 2))));
+		Invoke("CreateShip2", UnityEngine.Random.Range(1, 2));
 	}
 	
 	public virtual void CreateShip3()
@@ -72,8 +72,8 @@ public class SpawnerBoss : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(3, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip4()
@@ -82,8 +82,8 @@ public class SpawnerBoss : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(10, 18))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(10, 18));
 	}
 	
 	public virtual void CreateShip5()
@@ -92,8 +92,8 @@ public class SpawnerBoss : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(15, 25))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip5", UnityEngine.Random.Range(15, 25));
 	}
 	
 	public virtual void Load2Level()
@@ -116,7 +116,7 @@ public class SpawnerBoss : MonoBehaviour
 		// The boss is released here. Update stops touching boss, so it is never read after the
 		// boss is destroyed.
 		bossstop = false;
-		InvokeRepeating("IsBoss", ((float)(0)), ((float)(1)));
+		InvokeRepeating("IsBoss", 0, 1);
 	}
 	
 	public virtual void IsBoss()
@@ -126,7 +126,7 @@ public class SpawnerBoss : MonoBehaviour
 		if (!boss)
 		{
 			CancelInvoke("IsBoss");
-			Invoke("EndShipCreating2", ((float)(10)));
+			Invoke("EndShipCreating2", 10);
 		}
 	}
 	
@@ -134,6 +134,6 @@ public class SpawnerBoss : MonoBehaviour
 	{
 		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.Ending();
-		Invoke("Load2Level", ((float)(1.5)));
+		Invoke("Load2Level", 1.5f);
 	}
 }

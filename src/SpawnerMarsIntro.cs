@@ -33,13 +33,13 @@ public class SpawnerMarsIntro : MonoBehaviour
 		rstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(1, 0, UnityEngine.Camera.main.transform.position.y)).x - 5;
 		ustop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 1, UnityEngine.Camera.main.transform.position.y)).z + 5;
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
-		Invoke("EndShipCreating", ((float)(60)));
+		Invoke("EndShipCreating", 60);
 		// Each first delay uses the same range as that ship's repeat interval in its Create
 		// method. Int Range excludes the maximum, so (2, 4) gives 2 or 3.
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(2, 4))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(15, 20))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(5, 7))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(9, 14))));
+		Invoke("CreateShip2", UnityEngine.Random.Range(2, 4));
+		Invoke("CreateShip3", UnityEngine.Random.Range(15, 20));
+		Invoke("CreateShip4", UnityEngine.Random.Range(5, 7));
+		Invoke("CreateShip5", UnityEngine.Random.Range(9, 14));
 	}
 	
 	public virtual void CreateShip2()
@@ -48,8 +48,8 @@ public class SpawnerMarsIntro : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(2, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip2", UnityEngine.Random.Range(2, 4));
 	}
 	
 	public virtual void CreateShip3()
@@ -58,8 +58,8 @@ public class SpawnerMarsIntro : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(15, 20))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(15, 20));
 	}
 	
 	public virtual void CreateShip4()
@@ -68,8 +68,8 @@ public class SpawnerMarsIntro : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(5, 7))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(5, 7));
 	}
 	
 	public virtual void CreateShip5()
@@ -78,8 +78,8 @@ public class SpawnerMarsIntro : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(9, 14))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip5", UnityEngine.Random.Range(9, 14));
 	}
 	
 	public virtual void OnGUI()
@@ -88,35 +88,35 @@ public class SpawnerMarsIntro : MonoBehaviour
 		// the count every 7 s.
 		if (textcnt == 1)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "Mars should become the second Earth.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "Mars should become the second Earth.", LabelStyle);
 		}
 		if (textcnt == 2)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "Numerous attempts to terraform the planet have failed.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "Numerous attempts to terraform the planet have failed.", LabelStyle);
 		}
 		if (textcnt == 3)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "Cities in the wilderness are too expensive to build. \nStation on orbit would be much cheaper.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "Cities in the wilderness are too expensive to build. \nStation on orbit would be much cheaper.", LabelStyle);
 		}
 		if (textcnt == 4)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "But one building was erected here. \nPrison for pirates.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "But one building was erected here. \nPrison for pirates.", LabelStyle);
 		}
 		if (textcnt == 5)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "Sometimes they go down there on the ships.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "Sometimes they go down there on the ships.", LabelStyle);
 		}
 		if (textcnt == 6)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "Sometimes they go into space without a spacesuit, \nas the death penalty.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "Sometimes they go into space without a spacesuit, \nas the death penalty.", LabelStyle);
 		}
 		if (textcnt == 7)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "They make a couple of turns in orbit, gradually decreasing, \nand then safely land on Mars.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "They make a couple of turns in orbit, gradually decreasing, \nand then safely land on Mars.", LabelStyle);
 		}
 		if (textcnt == 8)
 		{
-			UnityEngine.GUI.Label(new Rect(((float)(0)), ((float)(0)), ((float)(UnityEngine.Screen.width)), ((float)(UnityEngine.Screen.height - 100))), "My brother, who crossed \"into the dark side of power\" \nwas descended on the ship.", LabelStyle);
+			UnityEngine.GUI.Label(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height - 100), "My brother, who crossed \"into the dark side of power\" \nwas descended on the ship.", LabelStyle);
 		}
 		// Step 9 is a blank pause. It lasts one OnGUI call plus the rest of that 7 s tick.
 		if (textcnt == 9)
@@ -131,7 +131,7 @@ public class SpawnerMarsIntro : MonoBehaviour
 			textcnt += 1;
 			Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 			player.Ending();
-			Invoke("Load2Level", ((float)(1.5)));
+			Invoke("Load2Level", 1.5f);
 		}
 	}
 	
@@ -167,7 +167,7 @@ public class SpawnerMarsIntro : MonoBehaviour
 		{
 			// The first caption appears 7 s after spawning stops. The full story takes about 70 s
 			// before the ending.
-			InvokeRepeating("ChangeText", ((float)(7)), ((float)(7)));
+			InvokeRepeating("ChangeText", 7, 7);
 		}
 	}
 }

@@ -38,9 +38,9 @@ public class SpawnerStage1 : MonoBehaviour
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
 		// The stage timer is 120 seconds. When it ends, spawning stops, the ending runs 10 s later
 		// and the scene loads 1.5 s after that, for about 131.5 s in all.
-		Invoke("EndShipCreating", ((float)(120)));
+		Invoke("EndShipCreating", 120);
 		// Random.Range with int arguments excludes the maximum, so Range(3, 4) always gives 3.
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(3, 4))));
+		Invoke("CreateShip3", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip2()
@@ -53,8 +53,8 @@ public class SpawnerStage1 : MonoBehaviour
 		}
 		// Random.Range with float arguments includes both ends, so the x position can be exactly
 		// lstop or rstop. The 180° yaw turns the ship to face down the screen.
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(2, 3))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip2", UnityEngine.Random.Range(2, 3));
 	}
 	
 	public virtual void CreateShip3()
@@ -63,8 +63,8 @@ public class SpawnerStage1 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(3, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip4()
@@ -73,8 +73,8 @@ public class SpawnerStage1 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(10, 18))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(10, 18));
 	}
 	
 	public virtual void CreateShip5()
@@ -83,8 +83,8 @@ public class SpawnerStage1 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(15, 25))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip5", UnityEngine.Random.Range(15, 25));
 	}
 	
 	/// <summary>
@@ -107,13 +107,13 @@ public class SpawnerStage1 : MonoBehaviour
 		CancelInvoke("CreateShip3");
 		// These 10 seconds give ships already on screen time to leave or be destroyed before the
 		// ending sequence.
-		Invoke("EndShipCreating2", ((float)(10)));
+		Invoke("EndShipCreating2", 10);
 	}
 	
 	public virtual void EndShipCreating2()
 	{
 		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.Ending();
-		Invoke("Load2Level", ((float)(1.5)));
+		Invoke("Load2Level", 1.5f);
 	}
 }

@@ -36,14 +36,14 @@ public class SpawnerStage2 : MonoBehaviour
 		rstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(1, 0, UnityEngine.Camera.main.transform.position.y)).x - 5;
 		ustop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 1, UnityEngine.Camera.main.transform.position.y)).z + 5;
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
-		Invoke("EndShipCreating", ((float)(120)));
+		Invoke("EndShipCreating", 120);
 		// This repeat is never cancelled, so the interval keeps shrinking after spawning stops.
 		// That has no effect, because sc blocks any further spawns.
-		InvokeRepeating("ChangeFreq", ((float)(0)), ((float)(1)));
+		InvokeRepeating("ChangeFreq", 0, 1);
 		// Range(1, 2) on ints always returns 1.
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(1, 2))));
+		Invoke("CreateShip2", UnityEngine.Random.Range(1, 2));
 		// The first type 5 ship appears after the full starting interval of 10 s.
-		Invoke("CreateShip5", ((float)(ship5createFreq)));
+		Invoke("CreateShip5", ship5createFreq);
 	}
 	
 	public virtual void ChangeFreq()
@@ -57,8 +57,8 @@ public class SpawnerStage2 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(2, 3))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip2", UnityEngine.Random.Range(2, 3));
 	}
 	
 	public virtual void CreateShip3()
@@ -67,8 +67,8 @@ public class SpawnerStage2 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(3, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip4()
@@ -77,8 +77,8 @@ public class SpawnerStage2 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(10, 18))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(10, 18));
 	}
 	
 	public virtual void CreateShip5()
@@ -87,10 +87,10 @@ public class SpawnerStage2 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
 		// The delay is read at spawn time, so each new ship uses the interval as it stands at that
 		// moment.
-		Invoke("CreateShip5", ((float)(ship5createFreq)));
+		Invoke("CreateShip5", ship5createFreq);
 	}
 	
 	public virtual void Load2Level()
@@ -110,13 +110,13 @@ public class SpawnerStage2 : MonoBehaviour
 		// Both pending spawns are cancelled along with clearing sc, so nothing is left queued when
 		// the ending begins.
 		CancelInvoke("CreateShip5");
-		Invoke("EndShipCreating2", ((float)(7)));
+		Invoke("EndShipCreating2", 7);
 	}
 	
 	public virtual void EndShipCreating2()
 	{
 		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.Ending();
-		Invoke("Load2Level", ((float)(1.5)));
+		Invoke("Load2Level", 1.5f);
 	}
 }

@@ -31,13 +31,13 @@ public class SpawnerStage4 : MonoBehaviour
 		rstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(1, 0, UnityEngine.Camera.main.transform.position.y)).x - 5;
 		ustop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 1, UnityEngine.Camera.main.transform.position.y)).z + 5;
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
-		Invoke("EndShipCreating", ((float)(60)));
+		Invoke("EndShipCreating", 60);
 		// Int Range excludes the maximum. Type 2 always waits 1 s and type 3 always waits 5 s;
 		// type 4 waits 5 to 7 s and type 5 waits 20 to 24 s.
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(1, 2))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(5, 6))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(5, 8))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(20, 25))));
+		Invoke("CreateShip2", UnityEngine.Random.Range(1, 2));
+		Invoke("CreateShip3", UnityEngine.Random.Range(5, 6));
+		Invoke("CreateShip4", UnityEngine.Random.Range(5, 8));
+		Invoke("CreateShip5", UnityEngine.Random.Range(20, 25));
 	}
 	
 	public virtual void CreateShip2()
@@ -46,8 +46,8 @@ public class SpawnerStage4 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(1, 2))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip2", UnityEngine.Random.Range(1, 2));
 	}
 	
 	public virtual void CreateShip3()
@@ -56,8 +56,8 @@ public class SpawnerStage4 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(5, 6))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(5, 6));
 	}
 	
 	public virtual void CreateShip4()
@@ -68,8 +68,8 @@ public class SpawnerStage4 : MonoBehaviour
 		}
 		// Types 4 and 5 always enter at x = 0 above the screen. They do not face down the screen,
 		// so their own orientation or movement decides their path.
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(5, 8))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(5, 8));
 	}
 	
 	public virtual void CreateShip5()
@@ -78,8 +78,8 @@ public class SpawnerStage4 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(20, 25))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip5", UnityEngine.Random.Range(20, 25));
 	}
 	
 	public virtual void Load2Level()
@@ -100,13 +100,13 @@ public class SpawnerStage4 : MonoBehaviour
 		CancelInvoke("CreateShip4");
 		CancelInvoke("CreateShip5");
 		// This stage uses a 7 s wait before the ending, compared with 10 s in the first stage.
-		Invoke("EndShipCreating2", ((float)(7)));
+		Invoke("EndShipCreating2", 7);
 	}
 	
 	public virtual void EndShipCreating2()
 	{
 		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.Ending();
-		Invoke("Load2Level", ((float)(1.5)));
+		Invoke("Load2Level", 1.5f);
 	}
 }

@@ -34,14 +34,14 @@ public class SpawnerStage6 : MonoBehaviour
 		rstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(1, 0, UnityEngine.Camera.main.transform.position.y)).x - 5;
 		ustop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 1, UnityEngine.Camera.main.transform.position.y)).z + 5;
 		dstop = UnityEngine.Camera.main.ViewportToWorldPoint(new Vector3(0, 0, UnityEngine.Camera.main.transform.position.y)).z - 5;
-		Invoke("EndShipCreating", ((float)(80)));
+		Invoke("EndShipCreating", 80);
 		// With int Range the maximum is excluded, so each of these delays is fixed: 3 s for types
 		// 2 and 4, and 15 s for types 3, 5 and 6.
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(3, 4))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(15, 16))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(3, 4))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(15, 16))));
-		Invoke("CreateShip6", ((float)(UnityEngine.Random.Range(15, 16))));
+		Invoke("CreateShip2", UnityEngine.Random.Range(3, 4));
+		Invoke("CreateShip3", UnityEngine.Random.Range(15, 16));
+		Invoke("CreateShip4", UnityEngine.Random.Range(3, 4));
+		Invoke("CreateShip5", UnityEngine.Random.Range(15, 16));
+		Invoke("CreateShip6", UnityEngine.Random.Range(15, 16));
 	}
 	
 	public virtual void CreateShip2()
@@ -50,8 +50,8 @@ public class SpawnerStage6 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip2", ((float)(UnityEngine.Random.Range(3, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab2, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip2", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip3()
@@ -60,8 +60,8 @@ public class SpawnerStage6 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(180)), ((float)(0))));
-		Invoke("CreateShip3", ((float)(UnityEngine.Random.Range(15, 16))));
+		UnityEngine.Object.Instantiate(ShipPrefab3, new Vector3(UnityEngine.Random.Range(lstop, rstop), 0, ustop + 5), Quaternion.Euler(0, 180, 0));
+		Invoke("CreateShip3", UnityEngine.Random.Range(15, 16));
 	}
 	
 	public virtual void CreateShip4()
@@ -70,8 +70,8 @@ public class SpawnerStage6 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip4", ((float)(UnityEngine.Random.Range(3, 4))));
+		UnityEngine.Object.Instantiate(ShipPrefab4, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip4", UnityEngine.Random.Range(3, 4));
 	}
 	
 	public virtual void CreateShip5()
@@ -80,8 +80,8 @@ public class SpawnerStage6 : MonoBehaviour
 		{
 			return;
 		}
-		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-		Invoke("CreateShip5", ((float)(UnityEngine.Random.Range(15, 16))));
+		UnityEngine.Object.Instantiate(ShipPrefab5, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+		Invoke("CreateShip5", UnityEngine.Random.Range(15, 16));
 	}
 	
 	public virtual void CreateShip6()
@@ -96,28 +96,28 @@ public class SpawnerStage6 : MonoBehaviour
 		if (where6ship == 0)
 		{
 			// Case 0 enters from the top, at x = 0 and 5 units beyond the top spawn line.
-			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(((float)(0)), ((float)(0)), ustop + 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-			Invoke("CreateShip6", ((float)(UnityEngine.Random.Range(15, 16))));
+			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(0, 0, ustop + 5), Quaternion.Euler(0, 0, 0));
+			Invoke("CreateShip6", UnityEngine.Random.Range(15, 16));
 		}
 		if (where6ship == 1)
 		{
 			// Case 1 enters from the right. rstop is 5 units inside the edge, so adding 5 places
 			// it on the edge itself, at z = 0.
-			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(rstop + 5, ((float)(0)), ((float)(0))), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-			Invoke("CreateShip6", ((float)(UnityEngine.Random.Range(15, 16))));
+			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(rstop + 5, 0, 0), Quaternion.Euler(0, 0, 0));
+			Invoke("CreateShip6", UnityEngine.Random.Range(15, 16));
 		}
 		if (where6ship == 2)
 		{
 			// Case 2 enters from the bottom. dstop is already 5 below the edge, so this places it
 			// 10 units below.
-			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(((float)(0)), ((float)(0)), dstop - 5), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-			Invoke("CreateShip6", ((float)(UnityEngine.Random.Range(15, 16))));
+			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(0, 0, dstop - 5), Quaternion.Euler(0, 0, 0));
+			Invoke("CreateShip6", UnityEngine.Random.Range(15, 16));
 		}
 		if (where6ship == 3)
 		{
 			// Case 3 enters from the left, mirroring case 1.
-			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(lstop - 5, ((float)(0)), ((float)(0))), Quaternion.Euler(((float)(0)), ((float)(0)), ((float)(0))));
-			Invoke("CreateShip6", ((float)(UnityEngine.Random.Range(15, 16))));
+			UnityEngine.Object.Instantiate(ShipPrefab6, new Vector3(lstop - 5, 0, 0), Quaternion.Euler(0, 0, 0));
+			Invoke("CreateShip6", UnityEngine.Random.Range(15, 16));
 		}
 	}
 	
@@ -140,13 +140,13 @@ public class SpawnerStage6 : MonoBehaviour
 		CancelInvoke("CreateShip5");
 		// Cancelling type 6 as well leaves no spawn queued during the 7 s wait before the ending.
 		CancelInvoke("CreateShip6");
-		Invoke("EndShipCreating2", ((float)(7)));
+		Invoke("EndShipCreating2", 7);
 	}
 	
 	public virtual void EndShipCreating2()
 	{
 		Ship1MyScr player = UnityEngine.GameObject.Find("Ship1My").GetComponent<Ship1MyScr>();
 		player.Ending();
-		Invoke("Load2Level", ((float)(1.5)));
+		Invoke("Load2Level", 1.5f);
 	}
 }
