@@ -2,19 +2,18 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Right wing; it uses the same logic as the left wing, but its fields named left* hold the
-/// right-side objects.
+/// Right wing; it uses the same logic as the left wing, on the right hull, gun and laser.
 /// </summary>
 [Serializable]
 public class Boss1RightWingScr : MonoBehaviour
 {
-    private Transform leftcorpus;
-    private Transform leftgun;
+    private Transform rightcorpus;
+    private Transform rightgun;
     public Transform boom;
     private int hp;
     private Transform t;
     public Transform boom2;
-    private Transform leftlaser;
+    private Transform rightlaser;
 
     public Boss1RightWingScr() {
         // Destroyed after 51 bullet hits, or 17 laser hits, or 11 plasma waves.
@@ -23,10 +22,9 @@ public class Boss1RightWingScr : MonoBehaviour
 
     public virtual void  Start()
     {
-        // These are right-side objects, even though the fields keep the left* names.
-        leftcorpus = GameObject.Find("rightcorpus").GetComponent<Transform>();
-        leftgun = GameObject.Find("rightgun").GetComponent<Transform>();
-        leftlaser = GameObject.Find("rlaser").GetComponent<Transform>();
+        rightcorpus = GameObject.Find("rightcorpus").GetComponent<Transform>();
+        rightgun = GameObject.Find("rightgun").GetComponent<Transform>();
+        rightlaser = GameObject.Find("rlaser").GetComponent<Transform>();
         t = this.transform;
     }
 
@@ -37,12 +35,12 @@ public class Boss1RightWingScr : MonoBehaviour
             hp--;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
+                UnityEngine.Object.Instantiate(boom2, rightcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
-                UnityEngine.Object.Destroy(leftcorpus.gameObject);
+                UnityEngine.Object.Destroy(rightcorpus.gameObject);
                 // The gun may have been destroyed already by its own hp, so it is checked first.
-                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
-                UnityEngine.Object.Destroy(leftlaser.gameObject);
+                if (rightgun) UnityEngine.Object.Destroy(rightgun.gameObject);
+                UnityEngine.Object.Destroy(rightlaser.gameObject);
             }
         }
 
@@ -50,11 +48,11 @@ public class Boss1RightWingScr : MonoBehaviour
             hp -= 3;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
+                UnityEngine.Object.Instantiate(boom2, rightcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
-                UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
-                UnityEngine.Object.Destroy(leftlaser.gameObject);
+                UnityEngine.Object.Destroy(rightcorpus.gameObject);
+                if (rightgun) UnityEngine.Object.Destroy(rightgun.gameObject);
+                UnityEngine.Object.Destroy(rightlaser.gameObject);
             }
         }
     }
@@ -66,11 +64,11 @@ public class Boss1RightWingScr : MonoBehaviour
             hp -= 5;
             if (hp < 0) {
                 UnityEngine.Object.Instantiate(boom, t.position, Quaternion.identity);
-                UnityEngine.Object.Instantiate(boom2, leftcorpus.position, Quaternion.identity);
+                UnityEngine.Object.Instantiate(boom2, rightcorpus.position, Quaternion.identity);
                 UnityEngine.Object.Destroy(this.gameObject);
-                UnityEngine.Object.Destroy(leftcorpus.gameObject);
-                if (leftgun) UnityEngine.Object.Destroy(leftgun.gameObject);
-                UnityEngine.Object.Destroy(leftlaser.gameObject);
+                UnityEngine.Object.Destroy(rightcorpus.gameObject);
+                if (rightgun) UnityEngine.Object.Destroy(rightgun.gameObject);
+                UnityEngine.Object.Destroy(rightlaser.gameObject);
             }
         }
     }

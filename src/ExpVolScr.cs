@@ -5,14 +5,14 @@ using UnityEngine;
 public class ExpVolScr : MonoBehaviour
 {
 
-	private MusicScr volum;
+	private MusicScr volumes;
 
 	
 	public virtual void Start ()
 	{
 		// Needs a "Music" object carrying MusicScr in the scene, else this throws.
-		volum=GameObject.Find("Music").GetComponent<MusicScr>();
-		audio.volume=volum.SoundVolume;
+		volumes=GameObject.Find("Music").GetComponent<MusicScr>();
+		audio.volume=volumes.SoundVolume;
 		audio.Play();
 	}
 }

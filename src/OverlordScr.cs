@@ -16,7 +16,7 @@ public class OverlordScr : MonoBehaviour
 	bool newgameavailable;
 	public Texture helpTexture;
 	
-	MusicScr volum;
+	MusicScr volumes;
 	AudioSource music;
 	
 	public string creditsText; public GUIStyle textStyle;
@@ -99,9 +99,9 @@ public class OverlordScr : MonoBehaviour
 			break;
 		}
 		// Requires a "Music" object with MusicScr and AudioSource in the scene, or Start throws.
-		volum = GameObject.Find("Music").GetComponent<MusicScr>();
-		volum.SoundVolume = SFXVol;
-		volum.MusicVolume = MusicVol;
+		volumes = GameObject.Find("Music").GetComponent<MusicScr>();
+		volumes.SoundVolume = SFXVol;
+		volumes.MusicVolume = MusicVol;
 		music = GameObject.Find("Music").GetComponent<AudioSource>();
 		music.volume = MusicVol;
 	}
@@ -157,7 +157,7 @@ public class OverlordScr : MonoBehaviour
 				// was applied.
 				PlayerPrefs.SetInt("VSSAV", QualitySettings.vSyncCount);
 				PlayerPrefs.Save();
-				volum.SoundVolume = SFXVol;
+				volumes.SoundVolume = SFXVol;
 				// The chosen resolution is always applied in full screen.
 				Screen.SetResolution(reses[resCurrent].width, reses[resCurrent].height, true);
 				opts = 0;

@@ -17,7 +17,7 @@ public class Ship1MyEndScr : MonoBehaviour {
 	private int textcnt;
 	public GUIStyle labelStyle;
 	private bool musstop;
-	private AudioSource volum;
+	private AudioSource music;
 	
 	void Start () {
 		ps=GetComponent<ParticleSystem>();
@@ -28,7 +28,7 @@ public class Ship1MyEndScr : MonoBehaviour {
 		hideColor.a=1;
 		hidequad.color=hideColor;
 		lt=GameObject.Find("Directional light").GetComponent<Light>();
-		volum=GameObject.Find("Music").GetComponent<AudioSource>();
+		music=GameObject.Find("Music").GetComponent<AudioSource>();
 		Application.targetFrameRate=60;
 		Screen.showCursor=false;
 		// The two timers run separately, so the gates appear 6 seconds after the particles start.
@@ -46,7 +46,7 @@ public class Ship1MyEndScr : MonoBehaviour {
 		// cleared.
 		if(ltinc) lt.intensity=Mathf.Lerp(lt.intensity,8,Time.deltaTime);
 		// The 0.3 factor makes the music fade slower than the screen fades.
-		if(musstop) volum.volume=Mathf.Lerp(volum.volume,0,Time.deltaTime*0.3f);
+		if(musstop) music.volume=Mathf.Lerp(music.volume,0,Time.deltaTime*0.3f);
 	}
 	
 	void PlayIntroAndFadeMusic () {

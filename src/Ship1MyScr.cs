@@ -45,7 +45,7 @@ public class Ship1MyScr : MonoBehaviour{
 	private AudioSource standartgunsnd;
 	private Transform standartgunsndt;
 	public Transform standardGunSoundPrefab;
-	private MusicScr volum;
+	private MusicScr volumes;
 	private AudioSource lasersnd;
 	private Transform lasersndt;
 	public Transform laserSoundPrefab;
@@ -148,7 +148,7 @@ public class Ship1MyScr : MonoBehaviour{
 		shieldsndt=(Transform)Instantiate(shieldSoundPrefab, transform.position, Quaternion.identity);
 		shieldsndt.parent=transform;
 		shieldsnd=shieldsndt.audio;
-		volum=GameObject.Find("Music").GetComponent<MusicScr>();
+		volumes=GameObject.Find("Music").GetComponent<MusicScr>();
 		MusicVol=PlayerPrefs.GetFloat("MUSV");
 		SFXVol=PlayerPrefs.GetFloat("SFXV");
 		VScurPos=QualitySettings.vSyncCount;
@@ -250,7 +250,7 @@ public class Ship1MyScr : MonoBehaviour{
 		// Each weapon fires only with energy above its threshold and then locks its own flag until
 		// the Invoke with its fire delay sets it back; holding the key fires at that rate.
 		if(w1==1 && Input.GetKey(KeyCode.LeftArrow) && canshot1 && !(energy<=5)){
-			standartgunsnd.volume=volum.SoundVolume;
+			standartgunsnd.volume=volumes.SoundVolume;
 			standartgunsnd.Play();
 			Instantiate(bullet1, t.position, Quaternion.Euler(0, 0, 0));
 			canshot1=false;
@@ -260,7 +260,7 @@ public class Ship1MyScr : MonoBehaviour{
 		
 		// Weapon slot 2 is read from the right arrow; slot 1 from the left.
 		if(w2==4 && Input.GetKey(KeyCode.RightArrow) && canshot2 && !(energy<=5)){
-			standartgunsnd.volume=volum.SoundVolume;
+			standartgunsnd.volume=volumes.SoundVolume;
 			standartgunsnd.Play();
 			Instantiate(bullet2, t.position+new Vector3(-3, -0.7f, 0.7f), Quaternion.Euler(0, 0, 0));
 			Instantiate(bullet2, t.position+new Vector3(3, -0.7f, 0.7f), Quaternion.Euler(0, 0, 0));
@@ -270,7 +270,7 @@ public class Ship1MyScr : MonoBehaviour{
 		}
 		
 		if(w1==2 && Input.GetKey(KeyCode.LeftArrow) && canshot3 && !(energy<=5)){
-			standartgunsnd.volume=volum.SoundVolume;
+			standartgunsnd.volume=volumes.SoundVolume;
 			standartgunsnd.Play();
 			Instantiate(bullet3, t.position+new Vector3(-0.5f, -0.7f, 0.7f), Quaternion.Euler(0, 0,0));
 			Instantiate(bullet3, t.position+new Vector3(0.5f, -0.7f, 0.7f), Quaternion.Euler(0, 0,0));
@@ -280,7 +280,7 @@ public class Ship1MyScr : MonoBehaviour{
 		}
 		
 		if(w1==3 && Input.GetKey(KeyCode.LeftArrow) && canshot4 && !(energy<=10)){
-			lasersnd.volume=volum.SoundVolume;
+			lasersnd.volume=volumes.SoundVolume;
 			lasersnd.Play();
 			Transform bulzzzl;
 			// The laser is parented to the ship so it follows the ship's movement.
@@ -292,7 +292,7 @@ public class Ship1MyScr : MonoBehaviour{
 		}
 	
 		if(w2==5 && Input.GetKey(KeyCode.RightArrow) && canshot5 && !(energy<=6)){
-			standartgunsnd.volume=volum.SoundVolume;
+			standartgunsnd.volume=volumes.SoundVolume;
 			standartgunsnd.Play();
 			// Two guns 6 units apart each fire a spread of three at -10, 0 and 10 degrees.
 			Instantiate(bullet5, t.position+new Vector3(-3, 0, 2.56f), Quaternion.Euler(0, -10, 0));
@@ -308,7 +308,7 @@ public class Ship1MyScr : MonoBehaviour{
 		
 		
 		if(w2==6 && Input.GetKey(KeyCode.RightArrow) && canshot6 && !(energy<=20)){
-			lasersnd.volume=volum.SoundVolume;
+			lasersnd.volume=volumes.SoundVolume;
 			lasersnd.Play();
 			Transform bulz1;
 			Transform bulz2;
@@ -323,7 +323,7 @@ public class Ship1MyScr : MonoBehaviour{
 		
 		//shield
 		if(s1==14 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=50)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=50;
 			Transform hshileid;
@@ -331,7 +331,7 @@ public class Ship1MyScr : MonoBehaviour{
 			hshileid.parent=t;
 		}
 		if(s2==14 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=50)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=50;
 			Transform shileid;
@@ -339,7 +339,7 @@ public class Ship1MyScr : MonoBehaviour{
 			shileid.parent=t;
 		}
 		if(s1==15 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=60)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=60;
 			Transform hshileid2;
@@ -347,7 +347,7 @@ public class Ship1MyScr : MonoBehaviour{
 			hshileid2.parent=t;
 		}
 		if(s2==15 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=60)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=60;
 			Transform shileid2;
@@ -355,7 +355,7 @@ public class Ship1MyScr : MonoBehaviour{
 			shileid2.parent=t;
 		}
 		if(s1==16 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=70)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=70;
 			Transform hshileid3;
@@ -363,7 +363,7 @@ public class Ship1MyScr : MonoBehaviour{
 			hshileid3.parent=t;
 		}
 		if(s2==16 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=70)){
-			shieldsnd.volume=volum.SoundVolume;
+			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=70;
 			Transform shileid3;
@@ -392,14 +392,14 @@ public class Ship1MyScr : MonoBehaviour{
 		}
 		
 		if(s1==21 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=50)){
-			plasmasnd.volume=volum.SoundVolume;
+			plasmasnd.volume=volumes.SoundVolume;
 			plasmasnd.Play();
 			energy-=50;
 			// The plasma wave is tilted 90 degrees around X so it lies in the play plane.
 			Instantiate(plasmawave, t.position, Quaternion.Euler(90, 0, 0));
 		}
 		if(s2==21 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=50)){
-			plasmasnd.volume=volum.SoundVolume;
+			plasmasnd.volume=volumes.SoundVolume;
 			plasmasnd.Play();
 			energy-=50;
 			Instantiate(plasmawave, t.position, Quaternion.Euler(90, 0, 0));
@@ -557,7 +557,7 @@ public class Ship1MyScr : MonoBehaviour{
 				PlayerPrefs.SetFloat("SFXV", SFXVol);
 				PlayerPrefs.SetInt("VSSAV", QualitySettings.vSyncCount);
 				PlayerPrefs.Save();
-				volum.SoundVolume=SFXVol;
+				volumes.SoundVolume=SFXVol;
 				Screen.SetResolution(reses[resCurrent].width, reses[resCurrent].height, true);
 				pause=false;
 				Time.timeScale=1;
