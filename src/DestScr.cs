@@ -10,10 +10,10 @@ public class DestScr : MonoBehaviour
 	
 	void Start()
 	{
-		Invoke("Updatee", killtime);
+		Invoke("Dest", killtime);
 	}
 
-	void Updatee()
+	void Dest()
     {
 		Destroy(this.gameObject);
 	}

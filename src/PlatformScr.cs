@@ -10,7 +10,7 @@ public class PlatformScr : MonoBehaviour
 		t = transform;
 		// The platform removes itself after 30 seconds, by which time it has moved 300 units
 		// toward -z.
-		Invoke("DieMfck", 30);
+		Invoke("Dest", 30);
 		return;
 	}
 	
@@ -22,7 +22,7 @@ public class PlatformScr : MonoBehaviour
 		t.position = position;
 		return;
 	}
-	public virtual void DieMfck () {
+	public virtual void Dest () {
 		Destroy(gameObject);
 	}
 }

@@ -7,11 +7,11 @@ public class StarsScr : MonoBehaviour
 	{
 		// The particles get one second to fill the sky, then they are frozen as a static star
 		// field.
-		Invoke("Updatee", 1);
+		Invoke("Freeze", 1);
 		return;
 	}
 	
-	public virtual void Updatee () {
+	public virtual void Freeze () {
 		particleSystem.Pause();
 		return;
 	}
