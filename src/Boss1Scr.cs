@@ -39,8 +39,7 @@ public class Boss1Scr : MonoBehaviour
     {
         // Lerp with factor deltaTime*0.4 eases the boss toward the player's x; y and z stay fixed.
         float newX = Mathf.Lerp(t.position.x, target.position.x, Time.deltaTime * 0.4f);
-        Vector3 and;
-        t.position = and = new Vector3(newX, t.position.y, t.position.z);
+        t.position = new Vector3(newX, t.position.y, t.position.z);
     }
 
     public virtual void  LaserOn()

@@ -169,10 +169,9 @@ public class OverlordScr : MonoBehaviour
 			if (GUI.Button(new Rect(0,Screen.height*0.55f,Screen.width,50), "START NEW GAME", optionStyle)) {
 				// Wipes every key; the next Awake then writes the defaults again.
 				PlayerPrefs.DeleteAll();
-				var lol = GameObject.Find("Music");
 				// The music object is destroyed before the reload so the reloaded scene does not
 				// end up with two of it.
-				Destroy(lol);
+				Destroy(GameObject.Find("Music"));
 				// Reloads the menu scene so Awake runs again on the cleared save.
 				Application.LoadLevel(0);
 			}

@@ -42,8 +42,8 @@ public class Ship1MyScr : MonoBehaviour{
 	private float hidequadA;
 	public Transform boom;
 	private bool dead;
-	private AudioSource standartgunsnd;
-	private Transform standartgunsndt;
+	private AudioSource standardgunsnd;
+	private Transform standardgunsndt;
 	public Transform standardGunSoundPrefab;
 	private MusicScr volumes;
 	private AudioSource lasersnd;
@@ -86,9 +86,8 @@ public class Ship1MyScr : MonoBehaviour{
 		dstop = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, camt.position.y)).z+5;
 		permshield=0.5f;
 		hidequad=GameObject.Find("hidequad").renderer.sharedMaterial;
-		var movealpha = 1;
-		var cur = hidequad.color;
-		cur.a = movealpha;
+		Color cur = hidequad.color;
+		cur.a = 1;
 		hidequad.color = cur;
 	
 		w1=PlayerPrefs.GetInt("WEAPON1");
@@ -136,9 +135,9 @@ public class Ship1MyScr : MonoBehaviour{
 		Application.targetFrameRate = 60;
 		Screen.showCursor = false;
 		
-		standartgunsndt=(Transform)Instantiate(standardGunSoundPrefab, transform.position, Quaternion.identity);
-		standartgunsndt.parent=transform;
-		standartgunsnd=standartgunsndt.audio;
+		standardgunsndt=(Transform)Instantiate(standardGunSoundPrefab, transform.position, Quaternion.identity);
+		standardgunsndt.parent=transform;
+		standardgunsnd=standardgunsndt.audio;
 		lasersndt=(Transform)Instantiate(laserSoundPrefab, transform.position, Quaternion.identity);
 		lasersndt.parent=transform;
 		lasersnd=lasersndt.audio;
@@ -178,9 +177,8 @@ public class Ship1MyScr : MonoBehaviour{
 				Time.timeScale=0;
 				pause=true;
 				// Pausing dims the view by setting the hide quad half opaque.
-				var movealpha = 0.5f;
-				var cur = hidequad.color;
-				cur.a = movealpha;
+				Color cur = hidequad.color;
+				cur.a = 0.5f;
 				hidequad.color = cur;
 			}else{
 				Time.timeScale=1;
@@ -189,9 +187,8 @@ public class Ship1MyScr : MonoBehaviour{
 		// While paused nothing else runs, so the fade below also holds still.
 		if(pause)return;
 		//slowly hide visible rects
-		var currentalpha = Mathf.Lerp(hidequad.color.a, hidequadA, Time.deltaTime);
-		var currentcolor = hidequad.color;
-		currentcolor.a = currentalpha;
+		Color currentcolor = hidequad.color;
+		currentcolor.a = Mathf.Lerp(hidequad.color.a, hidequadA, Time.deltaTime);
 		hidequad.color = currentcolor;
 		
 		// After death the fade keeps running but input and movement stop.
@@ -250,8 +247,8 @@ public class Ship1MyScr : MonoBehaviour{
 		// Each weapon fires only with energy above its threshold and then locks its own flag until
 		// the Invoke with its fire delay sets it back; holding the key fires at that rate.
 		if(w1==1 && Input.GetKey(KeyCode.LeftArrow) && canshot1 && !(energy<=5)){
-			standartgunsnd.volume=volumes.SoundVolume;
-			standartgunsnd.Play();
+			standardgunsnd.volume=volumes.SoundVolume;
+			standardgunsnd.Play();
 			Instantiate(bullet1, t.position, Quaternion.Euler(0, 0, 0));
 			canshot1=false;
 			energy-=1;
@@ -260,8 +257,8 @@ public class Ship1MyScr : MonoBehaviour{
 		
 		// Weapon slot 2 is read from the right arrow; slot 1 from the left.
 		if(w2==4 && Input.GetKey(KeyCode.RightArrow) && canshot2 && !(energy<=5)){
-			standartgunsnd.volume=volumes.SoundVolume;
-			standartgunsnd.Play();
+			standardgunsnd.volume=volumes.SoundVolume;
+			standardgunsnd.Play();
 			Instantiate(bullet2, t.position+new Vector3(-3, -0.7f, 0.7f), Quaternion.Euler(0, 0, 0));
 			Instantiate(bullet2, t.position+new Vector3(3, -0.7f, 0.7f), Quaternion.Euler(0, 0, 0));
 			canshot2=false;
@@ -270,8 +267,8 @@ public class Ship1MyScr : MonoBehaviour{
 		}
 		
 		if(w1==2 && Input.GetKey(KeyCode.LeftArrow) && canshot3 && !(energy<=5)){
-			standartgunsnd.volume=volumes.SoundVolume;
-			standartgunsnd.Play();
+			standardgunsnd.volume=volumes.SoundVolume;
+			standardgunsnd.Play();
 			Instantiate(bullet3, t.position+new Vector3(-0.5f, -0.7f, 0.7f), Quaternion.Euler(0, 0,0));
 			Instantiate(bullet3, t.position+new Vector3(0.5f, -0.7f, 0.7f), Quaternion.Euler(0, 0,0));
 			canshot3=false;
@@ -282,18 +279,17 @@ public class Ship1MyScr : MonoBehaviour{
 		if(w1==3 && Input.GetKey(KeyCode.LeftArrow) && canshot4 && !(energy<=10)){
 			lasersnd.volume=volumes.SoundVolume;
 			lasersnd.Play();
-			Transform bulzzzl;
 			// The laser is parented to the ship so it follows the ship's movement.
-			bulzzzl=(Transform)Instantiate(bullet4, t.position, Quaternion.Euler(0, 180, 0));
-			bulzzzl.parent=t;
+			Transform laser=(Transform)Instantiate(bullet4, t.position, Quaternion.Euler(0, 180, 0));
+			laser.parent=t;
 			canshot4=false;
 			energy-=10;
 			Invoke("Canshot4", shotrapid4);
 		}
 	
 		if(w2==5 && Input.GetKey(KeyCode.RightArrow) && canshot5 && !(energy<=6)){
-			standartgunsnd.volume=volumes.SoundVolume;
-			standartgunsnd.Play();
+			standardgunsnd.volume=volumes.SoundVolume;
+			standardgunsnd.Play();
 			// Two guns 6 units apart each fire a spread of three at -10, 0 and 10 degrees.
 			Instantiate(bullet5, t.position+new Vector3(-3, 0, 2.56f), Quaternion.Euler(0, -10, 0));
 			Instantiate(bullet5, t.position+new Vector3(-3, 0, 2.56f), Quaternion.Euler(0, 0, 0));
@@ -310,12 +306,10 @@ public class Ship1MyScr : MonoBehaviour{
 		if(w2==6 && Input.GetKey(KeyCode.RightArrow) && canshot6 && !(energy<=20)){
 			lasersnd.volume=volumes.SoundVolume;
 			lasersnd.Play();
-			Transform bulz1;
-			Transform bulz2;
-			bulz1=(Transform)Instantiate(bullet4, t.position+new Vector3(-3, 0, 0), Quaternion.Euler(0, 180, 0));
-			bulz1.parent=t;
-			bulz2=(Transform)Instantiate(bullet4, t.position+new Vector3(3, 0, 0), Quaternion.Euler(0, 180, 0));
-			bulz2.parent=t;
+			Transform laser1=(Transform)Instantiate(bullet4, t.position+new Vector3(-3, 0, 0), Quaternion.Euler(0, 180, 0));
+			laser1.parent=t;
+			Transform laser2=(Transform)Instantiate(bullet4, t.position+new Vector3(3, 0, 0), Quaternion.Euler(0, 180, 0));
+			laser2.parent=t;
 			canshot6=false;
 			energy-=20;
 			Invoke("Canshot6", shotrapid6);
@@ -326,49 +320,43 @@ public class Ship1MyScr : MonoBehaviour{
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=50;
-			Transform hshileid;
-			hshileid=(Transform)Instantiate(shield, t.position, Quaternion.identity);
-			hshileid.parent=t;
+			Transform newShield=(Transform)Instantiate(shield, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}
 		if(s2==14 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=50)){
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=50;
-			Transform shileid;
-			shileid=(Transform)Instantiate(shield, t.position, Quaternion.identity);
-			shileid.parent=t;
+			Transform newShield=(Transform)Instantiate(shield, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}
 		if(s1==15 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=60)){
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=60;
-			Transform hshileid2;
-			hshileid2=(Transform)Instantiate(shield2, t.position, Quaternion.identity);
-			hshileid2.parent=t;
+			Transform newShield=(Transform)Instantiate(shield2, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}
 		if(s2==15 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=60)){
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=60;
-			Transform shileid2;
-			shileid2=(Transform)Instantiate(shield2, t.position, Quaternion.identity);
-			shileid2.parent=t;
+			Transform newShield=(Transform)Instantiate(shield2, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}
 		if(s1==16 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=70)){
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=70;
-			Transform hshileid3;
-			hshileid3=(Transform)Instantiate(shield3, t.position, Quaternion.identity);
-			hshileid3.parent=t;
+			Transform newShield=(Transform)Instantiate(shield3, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}
 		if(s2==16 && Input.GetKeyDown(KeyCode.DownArrow) && !(energy<=70)){
 			shieldsnd.volume=volumes.SoundVolume;
 			shieldsnd.Play();
 			energy-=70;
-			Transform shileid3;
-			shileid3=(Transform)Instantiate(shield3, t.position, Quaternion.identity);
-			shileid3.parent=t;
+			Transform newShield=(Transform)Instantiate(shield3, t.position, Quaternion.identity);
+			newShield.parent=t;
 		}	
 		// Repair restores 2 health up to the maximum of 5.
 		if(s1==19 && Input.GetKeyDown(KeyCode.UpArrow) && !(energy<=70)){//repair
