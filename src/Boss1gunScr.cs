@@ -33,19 +33,19 @@ public class Boss1gunScr : MonoBehaviour
 
     public virtual void  Shot()
     {
-        // Shot only starts the burst 0.3 s later; Shott counts the shots in the burst.
-        Invoke("Shott", 0.3f);
+        // Shot only starts the burst 0.3 s later; BurstShot counts the shots in the burst.
+        Invoke("BurstShot", 0.3f);
     }
 
-    public virtual void  Shott()
+    public virtual void  BurstShot()
     {
         UnityEngine.Object.Instantiate(bullet, t.position, t.rotation);
         bulcnt++;
         // Fires for bulcnt 1, 2 and 3, then resets the counter, giving three bullets 0.3 s apart.
         if (bulcnt > 2) {
             bulcnt = 0;
-            CancelInvoke("Shott");
-        } else Invoke("Shott", 0.3f);
+            CancelInvoke("BurstShot");
+        } else Invoke("BurstShot", 0.3f);
     }
 
     public virtual void  OnCollisionEnter( Collision col  )

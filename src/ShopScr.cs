@@ -88,7 +88,7 @@ public class ShopScr : MonoBehaviour
 	/// The module plane being dragged. Start assigns a scene object to it, but a drag replaces it
 	/// with the picked plane before use.
 	/// </summary>
-	Transform nullgo;
+	Transform dragged;
 	bool isdrag = false;
 	RaycastHit hit1;
 	/// <summary>
@@ -240,7 +240,7 @@ public class ShopScr : MonoBehaviour
 		m6s = GameObject.Find("shop6").GetComponent<Transform>();
 		m7s = GameObject.Find("shop7").GetComponent<Transform>();
 		
-		nullgo = GameObject.Find("nullgo").GetComponent<Transform>();
+		dragged = GameObject.Find("nullgo").GetComponent<Transform>();
 		
 		lamp = GameObject.Find("lamp").GetComponent<Light>();
 		errtext = GameObject.Find("errtext").GetComponent<Renderer>();
@@ -1507,7 +1507,7 @@ public class ShopScr : MonoBehaviour
 				{
 					if (hit.transform.childCount > 0)
 					{
-						nullgo = hit.transform.GetChild(0);
+						dragged = hit.transform.GetChild(0);
 						firstpos = hit.transform;
 						isdrag = true;
 					}
@@ -1525,8 +1525,8 @@ public class ShopScr : MonoBehaviour
 						if (hit1.transform.childCount == 0)
 						{
 							
-							nullgo.position = hit1.transform.TransformPoint( new Vector3(0,0,0) );
-							nullgo.parent = hit1.transform;
+							dragged.position = hit1.transform.TransformPoint( new Vector3(0,0,0) );
+							dragged.parent = hit1.transform;
 							isdrag = false;
 						}
 						else
@@ -1537,8 +1537,8 @@ public class ShopScr : MonoBehaviour
 							// going until it is dropped on an empty slot.
 							if (firstpos.position.z > -13)
 							{
-								nullgo.position = hit1.transform.TransformPoint( new Vector3(0,0,0) );
-								nullgo.parent = hit1.transform;
+								dragged.position = hit1.transform.TransformPoint( new Vector3(0,0,0) );
+								dragged.parent = hit1.transform;
 								// The target's previous module is moved into the origin slot. By
 								// this point GetChild(0) is still that previous module, because
 								// the dragged one was appended after it.
@@ -1555,7 +1555,7 @@ public class ShopScr : MonoBehaviour
 		
 		// Depth 41.23005 is the camera distance at which the dragged plane follows the cursor.
 		if (isdrag)
-			nullgo.position = Camera.main.ScreenToWorldPoint( new Vector3(Input.mousePosition.x, Input.mousePosition.y, 41.23005F) );
+			dragged.position = Camera.main.ScreenToWorldPoint( new Vector3(Input.mousePosition.x, Input.mousePosition.y, 41.23005F) );
 		
 		
 		// The lamp turns red and the error text shows whenever any equipped slot holds a module of
