@@ -21,6 +21,6 @@ public class Boss2Scr : MonoBehaviour
         t.RotateAround(t.position, Vector3.up, 95 * Time.deltaTime);
         // If the boss is farther than 65 units from the origin, it is pulled back at 10 units per
         // second.
-        if (!(Vector3.Distance(t.position, Vector3.zero) <= 65)) t.position += (Vector3.zero - t.position).normalized * Time.deltaTime * 10;
+        if (Vector3.Distance(t.position, Vector3.zero) > 65) t.position += (Vector3.zero - t.position).normalized * Time.deltaTime * 10;
     }
 }

@@ -11,7 +11,6 @@ public class PlatformScr : MonoBehaviour
 		// The platform removes itself after 30 seconds, by which time it has moved 300 units
 		// toward -z.
 		Invoke("Dest", 30);
-		return;
 	}
 	
 	public virtual void Update () 
@@ -20,7 +19,6 @@ public class PlatformScr : MonoBehaviour
 		// Drifts toward -z at 10 units per second.
 		position.z = t.position.z - 10*Time.deltaTime;
 		t.position = position;
-		return;
 	}
 	public virtual void Dest () {
 		Destroy(gameObject);

@@ -8,11 +8,9 @@ public class StarsScr : MonoBehaviour
 		// The particles get one second to fill the sky, then they are frozen as a static star
 		// field.
 		Invoke("Freeze", 1);
-		return;
 	}
 	
 	public virtual void Freeze () {
 		particleSystem.Pause();
-		return;
 	}
 }

@@ -8,8 +8,6 @@ public class SupernovaScr : MonoBehaviour
 	public virtual void Start ()
 	{
 		t = transform;
-		
-		return;
 	}
 	
 	
@@ -17,6 +15,5 @@ public class SupernovaScr : MonoBehaviour
 	{
 		// Rotates by a fixed amount each frame, so the spin speed depends on frame rate.
 		t.Rotate(5,5,5);
-		return;
 	}
 }
